@@ -1,0 +1,11 @@
+/// <summary>
+/// Delegates.
+/// </summary>
+
+public delegate void Callback();
+/// <summary>
+/// The three generic forms share one name; type-argument count picks the form.
+/// </summary>
+public delegate void Callback<T>(T arg1);
+public delegate void Callback<T, U>(T arg1, U arg2);
+public delegate void Callback<T, U, V>(T arg1, U arg2, V arg3);

@@ -1,0 +1,9 @@
+/// <summary>
+/// Base type for gestures whose recognizer raises a single event, on Ended.
+/// </summary>
+public class DiscreteGesture : Gesture
+{
+    public DiscreteGesture()
+    {
+    }
+}

@@ -1,0 +1,28 @@
+using System.Text;
+using UnityEngine;
+using PK;
+using LitJson;
+using System.Collections.Generic;
+
+namespace E
+{
+    public class PK_CS_GetChatRoom : BaseHttpRequest
+    {
+        public List<string> userName;
+        public List<string> userAccout;
+
+        /// <summary>
+        /// No action is set here. Both lists are sent as URL-escaped JSON, so &amp; or = inside a
+        /// name cannot split the query.
+        /// </summary>
+        public override string Encode()
+        {
+            StringBuilder str = new StringBuilder();
+            str.Append("userName=");
+            str.Append(WWW.EscapeURL(JsonMapper.ToJson(userName)));
+            str.Append("&userAccount=");
+            str.Append(WWW.EscapeURL(JsonMapper.ToJson(userAccout)));
+            return str.ToString();
+        }
+    }
+}

@@ -1,0 +1,94 @@
+namespace E
+{
+    using UnityEngine;
+
+    [UICtrlBase]
+    public class UICtrlProposalPanel : UICtrlViewRelateBase<UIViewProposalPanel>
+    {
+        private IUserInfo _data;
+
+        public UICtrlProposalPanel()
+        {
+        }
+
+
+        public override void Awake()
+        {
+            base.Awake();
+        }
+
+        public override bool Init()
+        {
+            if (!base.Init())
+            {
+                return false;
+            }
+            // Reparented under the manager so it shows inside the profile area.
+            _uiTrans.parent = InformationManager.Instance.UITrans;
+            _cachedView.uictrl = this;
+            return true;
+        }
+
+        public override bool Open(object value, bool ignoreAnim)
+        {
+            if (!base.Open(value, ignoreAnim))
+            {
+                return false;
+            }
+            // While open, the tips dialog's confirm button leads back to settings; Close clears it
+            // so other screens do not inherit it.
+            UITipsManager.Instance.OnSureClick = OnReturnClickHandler;
+            return true;
+        }
+
+        public override bool Close(bool ignoreAnim)
+        {
+            if (!base.Close(ignoreAnim))
+            {
+                return false;
+            }
+            UITipsManager.Instance.OnSureClick = null;
+            return true;
+        }
+
+        public override void Update()
+        {
+            base.Update();
+            if (!_uiPanel || !_isOpen)
+            {
+                return;
+            }
+        }
+
+        public void OnReturnClickHandler()
+        {
+            // Leaving clears the typed text and the message manager's send flag before returning
+            // to settings.
+            _cachedView.submit.value = string.Empty;
+            MessageManager.Instance.IsSendMessage = false;
+            InformationManager.Instance.OpenSetPanel();
+        }
+
+        public void OnSubmitClickHandler()
+        {
+            // Empty input does nothing. Non-empty input shows a success tip and clears the field;
+            // the text is not passed anywhere in this method.
+            if (!string.IsNullOrEmpty(_cachedView.submit.value))
+            {
+                UITipsManager.Instance.ShowMsg("发送成功");
+                _cachedView.submit.value = string.Empty;
+            }
+        }
+        public override void AndroidReturnEvent()
+        {
+            SwipeLeftEvent();
+        }
+        public override void SwipeLeftEvent()
+        {
+            if (_isOpen)
+            {
+                OnReturnClickHandler();
+            }
+        }
+    }
+}

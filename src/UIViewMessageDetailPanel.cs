@@ -1,0 +1,20 @@
+using UnityEngine;
+using E;
+
+
+/// <summary>
+/// View for a single message; its click forwards to the controller set in uitrl.
+/// </summary>
+public class UIViewMessageDetailPanel : UIViewBase
+{
+	public UICtrlMessageDetailPanel uitrl;
+	public	UILabel	title;
+	public	UILabel	time;
+	public	UILabel	content;
+	public UILabel editor;
+	
+	public void OnClickReturn()
+	{
+		uitrl.OnClickReturnHandler();
+	}
+}
