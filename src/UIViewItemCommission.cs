@@ -2,8 +2,9 @@ using E;
 
 /// <summary>
 /// Row bindings. Line is the divider that is hidden on the final row.
+/// View for one commission row; a click forwards to uictrl.
 /// </summary>
-public class UIViewItemCommission : UIItemBase
+public partial class UIViewItemCommission : UIItemBase
 {
     public UICtrlItemCommission uictrl;
     public UILabel UserId;
@@ -12,6 +13,10 @@ public class UIViewItemCommission : UIItemBase
     public UILabel Money;
     public UISprite UserGrade;
     public UISprite Line;
+
+    public UIViewItemCommission()
+    {
+    }
 
     public void OnClickItem()
     {

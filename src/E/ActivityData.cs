@@ -109,7 +109,7 @@ namespace E
             }
             _count = msg.count;
             _myActivityListMore = msg.hasMore;
-            Messenger.Broadcast(EventType.UpdateActivityItem);
+            Messenger.Broadcast(MessengerConst.UpdateActivityItem);
         }
         /// <summary>
         /// 更新活动详细信息
@@ -119,7 +119,7 @@ namespace E
         {
             _isJoin = msg.isJoin;
             _curScore = msg.curScore;
-            Messenger.Broadcast(EventType.UpdateActivityDetail);
+            Messenger.Broadcast(MessengerConst.UpdateActivityDetail);
         }
 
         public void UpdateLeftIntegral(PK_SC_GetIsJoinActivity msg)
@@ -135,7 +135,7 @@ namespace E
                 _isJoin = false;
             }
             _leftIntegral = msg.leftIntegral;
-            Messenger.Broadcast(EventType.UpdateIsJoin);
+            Messenger.Broadcast(MessengerConst.UpdateIsJoin);
         }
         #endregion
         public override void Clear()

@@ -49,8 +49,8 @@ namespace E
                 Debug.LogError(string.Format("LoadingClientConfig Failed:{0}", data.error));
                 yield break;
             }
-            // Overwrites the saved copy. WriteAllBytes does not create the Config folder, so it
-            // must already exist.
+            // Overwrites the saved copy, creating the Config folder first.
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllBytes(path,data.bytes);
         }
 

@@ -153,6 +153,7 @@ namespace E
         
         public string GameIP = "127.0.0.1:8080/S/";//服务器IP
         public string AssetIP = "127.0.0.1:8080/e/";//客户端Assets
+        public string ChatIP = "127.0.0.1:8081";//聊天服务器
         public string VersionCode = "1.0";
         #endregion
 
@@ -190,6 +191,8 @@ namespace E
         {
             ApplicationChrome.statusBarState = ApplicationChrome.States.TranslucentOverContent;
             ApplicationChrome.navigationBarState = ApplicationChrome.States.Hidden;
+            StartCoroutine(AppConfig.Instance.LoadConfigData());
+            GUIFrontUIManager.Instance.OpenUI<UICtrlLogin>();
         }
 
         public void UICtrlMarketIndexPanelUpdate()

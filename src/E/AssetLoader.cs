@@ -4,6 +4,13 @@ namespace E
     using UnityEngine;
 
     /// <summary>
+    /// Both receive the loader itself, so one handler can tell loaders apart.
+    /// </summary>
+    public delegate void LoadingCompleteDelegate(AssetLoader loader);	//加载完成
+    public delegate void LoadingFailedDelegate(AssetLoader loader);		//加载失败
+
+    /// <summary>
+    /// 资源下载加载器
     /// Base for loaders that fetch an asset through WWW with retries; subclasses supply the state
     /// checks, Start and Update.
     /// </summary>

@@ -1,4 +1,5 @@
 namespace E {
+    public class ByteBuf { }
     public interface IPackage {
         void Decode(ByteBuf bb);
         void Encode(ByteBuf bb);

@@ -2,11 +2,17 @@ namespace E
 {
     using UnityEngine;
 
+    /// <summary>
+    /// 关于界面
+    /// </summary>
     [UICtrlBase]
-    public class UICtrlAboutPanel : UICtrlViewRelateBase<UIViewAboutPanel>
+    public partial class UICtrlAboutPanel : UICtrlViewRelateBase<UIViewAboutPanel>
     {
         private IUserInfo _data;
 
+        /// <summary>
+        /// Static page; the only behaviour is going back.
+        /// </summary>
         public UICtrlAboutPanel()
         {
         }
@@ -38,8 +44,12 @@ namespace E
             return true;
         }
 
+        /// <summary>
+        /// 点击返回按钮
+        /// </summary>
         public void OnReturnClickHandler()
         {
+            // Back goes to settings, the page that opens About.
             InformationManager.Instance.OpenSetPanel();
         }
         /// <summary>

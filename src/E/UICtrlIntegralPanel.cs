@@ -7,7 +7,7 @@ namespace E
     /// single scroll view and ItemRoot.
     /// </summary>
     [UICtrlBase]
-    public class UICtrlIntegralPanel : UICtrlViewRelateBase<UIViewIntegralPanel>
+    public partial class UICtrlIntegralPanel : UICtrlViewRelateBase<UIViewIntegralPanel>
     {
         private IntegralNumInfo _data;
         private OtherIntegraoInfo _otherData;
@@ -71,6 +71,11 @@ namespace E
             // Hides all pooled items and springs the list back so the next open starts clean.
             OnRefreshHandler();
             return true;
+        }
+
+        public override void Update()
+        {
+            base.Update();
         }
 
         private void UpdateIntegralItem(IntegralNumInfo data, IIntegralType type)
@@ -318,6 +323,7 @@ namespace E
         }
 
         /// <summary>
+        /// 积分
         /// Order matters: _type must be set by ChangePanel before the cached list is drawn and
         /// before the request is sent with it.
         /// </summary>
@@ -331,6 +337,9 @@ namespace E
             AppManager.Instance.InformationData.SendGetIntegralList(_type, null);
         }
 
+        /// <summary>
+        /// 扣分明细
+        /// </summary>
         public void OnDeductClickHandler()
         {
             ChangePanel(IIntegralType.Deduct);
@@ -339,6 +348,9 @@ namespace E
             AppManager.Instance.InformationData.SendGetOtherIntegralList(_type, null);
         }
 
+        /// <summary>
+        /// 奖励明细
+        /// </summary>
         public void OnRewardClickHandler()
         {
             ChangePanel(IIntegralType.Reward);
@@ -374,11 +386,17 @@ namespace E
             }
         }
 
+        /// <summary>
+        /// 积分等级
+        /// </summary>
         public void OnIntegralRuleClickHandler()
         {
             InformationManager.Instance.OpenIntegralRule();
         }
 
+        /// <summary>
+        /// 点击返回
+        /// </summary>
         public void OnReturnClickHandler()
         {
             GUIFrontUIManager.Instance.CloseUI(this, false);

@@ -6,7 +6,7 @@ namespace E
     /// Read-only rules screen opened on top of the points screen through GUIFrontUIManager.
     /// </summary>
     [UICtrlBase]
-    public class UICtrlIntegralRulePanel : UICtrlViewRelateBase<UIViewIntegralRulePanel>
+    public partial class UICtrlIntegralRulePanel : UICtrlViewRelateBase<UIViewIntegralRulePanel>
     {
 
         public UICtrlIntegralRulePanel()
@@ -47,8 +47,18 @@ namespace E
             }
             return true;
         }
+
+        public override void Update()
+        {
+            base.Update();
+        }
+
+        /// <summary>
+        /// 点击返回
+        /// </summary>
         public void OnReturnClickHandler()
         {
+            // Back returns to the points page.
             GUIFrontUIManager.Instance.CloseUI(this, false);
         }
         /// <summary>

@@ -6,7 +6,7 @@ namespace E
     /// <summary>
     /// One row of the deducted points list; it is filled whenever Data is assigned.
     /// </summary>
-    public class UICtrlItemDeductList : UICtrlViewItemBase<UIViewItemDeductList>
+    public partial class UICtrlItemDeductList : UICtrlViewItemBase<UIViewItemDeductList>
     {
         private OtherIntegraoInfo _data;
 
@@ -96,6 +96,7 @@ namespace E
 
         public void OnClickItemHandler()
         {
+            UITipsManager.Instance.ShowMsg("查看详情请到PC端平台");
         }
     }
 }

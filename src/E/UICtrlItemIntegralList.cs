@@ -6,7 +6,7 @@ namespace E
     /// <summary>
     /// One row of the TuiJian points list; assigning Data redraws it.
     /// </summary>
-    public class UICtrlItemIntegralList : UICtrlViewItemBase<UIViewItemIntegralList>
+    public partial class UICtrlItemIntegralList : UICtrlViewItemBase<UIViewItemIntegralList>
     {
         private IntegralInfo _data;
 

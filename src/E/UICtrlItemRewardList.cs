@@ -6,7 +6,7 @@ namespace E
     /// <summary>
     /// One row of the reward points list; assigning Data redraws it.
     /// </summary>
-    public class UICtrlItemRewardList : UICtrlViewItemBase<UIViewItemRewardList>
+    public partial class UICtrlItemRewardList : UICtrlViewItemBase<UIViewItemRewardList>
     {
         private OtherIntegraoInfo _data;
 
@@ -89,6 +89,7 @@ namespace E
 
         public void OnClickItemHandler()
         {
+            UITipsManager.Instance.ShowMsg("查看详情请到PC端平台");
         }
     }
 }

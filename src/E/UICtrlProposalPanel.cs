@@ -2,8 +2,11 @@ namespace E
 {
     using UnityEngine;
 
+    /// <summary>
+    ///  意见反馈
+    /// </summary>
     [UICtrlBase]
-    public class UICtrlProposalPanel : UICtrlViewRelateBase<UIViewProposalPanel>
+    public partial class UICtrlProposalPanel : UICtrlViewRelateBase<UIViewProposalPanel>
     {
         private IUserInfo _data;
 
@@ -35,6 +38,8 @@ namespace E
             {
                 return false;
             }
+            // Clears the draft on each open.
+            _cachedView.submit.value = string.Empty;
             // While open, the tips dialog's confirm button leads back to settings; Close clears it
             // so other screens do not inherit it.
             UITipsManager.Instance.OnSureClick = OnReturnClickHandler;
@@ -60,6 +65,9 @@ namespace E
             }
         }
 
+        /// <summary>
+        /// 点击返回按钮
+        /// </summary>
         public void OnReturnClickHandler()
         {
             // Leaving clears the typed text and the message manager's send flag before returning
@@ -69,6 +77,9 @@ namespace E
             InformationManager.Instance.OpenSetPanel();
         }
 
+        /// <summary>
+        /// 点击提交
+        /// </summary>
         public void OnSubmitClickHandler()
         {
             // Empty input does nothing. Non-empty input shows a success tip and clears the field;

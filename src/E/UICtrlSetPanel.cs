@@ -2,8 +2,12 @@ namespace E
 {
     using UnityEngine;
 
+    /// <summary>
+    /// 设置界面
+    /// </summary>
+
     [UICtrlBase]
-    public class UICtrlSetPanel : UICtrlViewRelateBase<UIViewSetPanel>
+    public partial class UICtrlSetPanel : UICtrlViewRelateBase<UIViewSetPanel>
     {
         private IUserInfo _data;
 
@@ -37,6 +41,14 @@ namespace E
             return true;
         }
 
+        public override bool Close(bool ignoreAnim)
+        {
+            if (!base.Close(ignoreAnim)) { return false; }
+
+            return true;
+
+        }
+
         public override void Update()
         {
             base.Update();
@@ -46,22 +58,32 @@ namespace E
             }
         }
 
+        /// <summary>
+        /// 点击返回按钮
+        /// </summary>
         public void OnReturnClickHandler()
         {
             InformationManager.Instance.OpenUserInfo();
         }
 
+        /// <summary>
+        /// 点击关于
+        /// </summary>
         public void OnAboutClickHandler()
         {
             InformationManager.Instance.OpenAboutPanel();
         }
 
+        /// <summary>
+        /// 点击意见反馈
+        /// </summary>
         public void OnProposalPanel()
         {
             InformationManager.Instance.OpenProposal();
         }
 
         /// <summary>
+        /// 退出登录
         /// Sends the logout request first, then clears local app state.
         /// </summary>
         public void OnOutLoginClickHandler()

@@ -2,8 +2,12 @@ namespace E
 {
     using UnityEngine;
 
+    /// <summary>
+    /// 推广开户界面
+    /// </summary>
+
     [UICtrlBase]
-    public class UICtrlTuiGuangPanel : UICtrlViewRelateBase<UIViewTuiGuangPanel>
+    public partial class UICtrlTuiGuangPanel : UICtrlViewRelateBase<UIViewTuiGuangPanel>
     {
         public UICtrlTuiGuangPanel()
         {
@@ -50,8 +54,12 @@ namespace E
             ShareManager.Instance.TuiGuang();
         }
 
+        /// <summary>
+        /// 点击返回按钮
+        /// </summary>
         public void OnReturnClickHandler()
         {
+            // Back goes to the personal-center home.
             InformationManager.Instance.OpenUserInfo();
         }
 

@@ -1,0 +1,4 @@
+// The requests' "using PK;" names this namespace; nothing in it is used.
+namespace PK
+{
+}

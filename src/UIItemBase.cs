@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of every list row view: the root of its row prefab.
+/// </summary>
+public class UIItemBase : MonoBehaviour
+{
+}

@@ -1,0 +1,186 @@
+// Stand-in for Unity's platform services: Application, Debug, PlayerPrefs, SystemInfo, Screen, Handheld, the Android bridge.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+
+    public static class Application
+    {
+        // The folder named by UNITY_PERSISTENT_DATA_PATH, else "data" under the working directory; made on first use.
+        public static string persistentDataPath
+        {
+            get
+            {
+                string path = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+                if (string.IsNullOrEmpty(path)) path = Path.Combine(Directory.GetCurrentDirectory(), "data");
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+        public static string dataPath { get { return AppContext.BaseDirectory; } }
+        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
+        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static bool isEditor { get { return false; } }
+        public static bool isMobilePlatform { get { return false; } }
+        public static int targetFrameRate { get; set; }
+        public static bool runInBackground { get; set; }
+        public static string version { get { return "1.0"; } }
+
+        // The last url given to OpenURL, for tests.
+        public static string LastOpenedURL { get; private set; }
+        public static void OpenURL(string url)
+        {
+            LastOpenedURL = url;
+            Debug.Log("Application.OpenURL " + url);
+        }
+        public static void Quit() { Debug.Log("Application.Quit"); }
+    }
+
+    public static class Debug
+    {
+        // The last 200 lines logged; written to the console too when UNITY_LOG is set.
+        public static readonly List<string> History = new List<string>();
+
+        static void Write(string kind, object message)
+        {
+            string line = kind + message;
+            lock (History)
+            {
+                History.Add(line);
+                if (History.Count > 200) History.RemoveAt(0);
+            }
+            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_LOG"))) Console.WriteLine(line);
+        }
+
+        public static void Log(object message) { Write("", message); }
+        public static void Log(object message, Object context) { Write("", message); }
+        public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
+        public static void LogWarning(object message) { Write("Warning: ", message); }
+        public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
+        public static void LogError(object message) { Write("Error: ", message); }
+        public static void LogError(object message, Object context) { Write("Error: ", message); }
+        public static void LogErrorFormat(string format, params object[] args) { Write("Error: ", string.Format(format, args)); }
+        public static void LogException(Exception exception) { Write("Exception: ", exception); }
+    }
+
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, string> prefs;
+        static string loadedFrom;
+
+        // Kept as JSON in PlayerPrefs.json under persistentDataPath, written on every change.
+        static Dictionary<string, string> Prefs
+        {
+            get
+            {
+                string file = Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+                if (prefs == null || loadedFrom != file)
+                {
+                    prefs = File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file)) : new Dictionary<string, string>();
+                    loadedFrom = file;
+                }
+                return prefs;
+            }
+        }
+
+        static void Set(string key, string value)
+        {
+            Prefs[key] = value;
+            File.WriteAllText(loadedFrom, JsonSerializer.Serialize(prefs));
+        }
+
+        public static string GetString(string key) { return GetString(key, ""); }
+        public static string GetString(string key, string defaultValue) { string v; return Prefs.TryGetValue(key, out v) ? v : defaultValue; }
+        public static void SetString(string key, string value) { Set(key, value); }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int defaultValue) { int i; return int.TryParse(GetString(key, null), out i) ? i : defaultValue; }
+        public static void SetInt(string key, int value) { Set(key, value.ToString()); }
+        public static float GetFloat(string key) { return GetFloat(key, 0); }
+        public static float GetFloat(string key, float defaultValue) { float f; return float.TryParse(GetString(key, null), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : defaultValue; }
+        public static void SetFloat(string key, float value) { Set(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
+        public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
+        public static void DeleteKey(string key)
+        {
+            if (Prefs.Remove(key)) File.WriteAllText(loadedFrom, JsonSerializer.Serialize(prefs));
+        }
+        public static void DeleteAll()
+        {
+            Prefs.Clear();
+            File.WriteAllText(loadedFrom, JsonSerializer.Serialize(prefs));
+        }
+        public static void Save() { }
+    }
+
+    public static class SystemInfo
+    {
+        // A hash of the machine name: the same on every run on this machine.
+        public static string deviceUniqueIdentifier
+        {
+            get { return Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName))).ToLowerInvariant(); }
+        }
+        public static string deviceModel { get { return "Stand-in"; } }
+        public static string deviceName { get { return Environment.MachineName; } }
+        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
+    }
+
+    public static class Screen
+    {
+        public static int width { get { return 720; } }
+        public static int height { get { return 1280; } }
+        public static float dpi { get { return 320; } }
+        public static bool fullScreen { get; set; }
+        public static int sleepTimeout { get; set; }
+    }
+
+    public static class Handheld
+    {
+        public static void Vibrate() { Debug.Log("Handheld.Vibrate"); }
+        public static void StartActivityIndicator() { Debug.Log("Handheld.StartActivityIndicator"); }
+        public static void StopActivityIndicator() { Debug.Log("Handheld.StopActivityIndicator"); }
+    }
+
+    // No Android here: every call is logged and gives a default (an AndroidJavaObject where one is asked for).
+    public class AndroidJavaObject : IDisposable
+    {
+        protected readonly string className;
+
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            this.className = className;
+            Debug.Log("AndroidJavaObject " + className);
+        }
+
+        static T Default<T>()
+        {
+            if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject("java.lang.Object");
+            if (typeof(T) == typeof(string)) return (T)(object)"";
+            return default(T);
+        }
+        string Describe(string what, string name, object[] args)
+        {
+            return "Android " + className + "." + what + " " + name + "(" + string.Join(", ", (args ?? new object[0]).Select(a => a == null ? "null" : a.ToString())) + ")";
+        }
+
+        public T GetStatic<T>(string fieldName) { Debug.Log(Describe("GetStatic", fieldName, null)); return Default<T>(); }
+        public T Get<T>(string fieldName) { Debug.Log(Describe("Get", fieldName, null)); return Default<T>(); }
+        public void Call(string methodName, params object[] args) { Debug.Log(Describe("Call", methodName, args)); }
+        public T Call<T>(string methodName, params object[] args) { Debug.Log(Describe("Call", methodName, args)); return Default<T>(); }
+        public void CallStatic(string methodName, params object[] args) { Debug.Log(Describe("CallStatic", methodName, args)); }
+        public T CallStatic<T>(string methodName, params object[] args) { Debug.Log(Describe("CallStatic", methodName, args)); return Default<T>(); }
+        public void Dispose() { }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+}
