@@ -34,15 +34,8 @@ namespace Player
         public void Tap(string viewMethod, int n = 0)
         {
             string[] part = viewMethod.Split('.');
-            MonoBehaviour view = Open(part[0])[n];
-            try
-            {
-                view.GetType().GetMethod(part[1]).Invoke(view, null);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
+            MonoBehaviour view = Find(part[0], n);
+            view.GetType().GetMethod(part[1]).Invoke(view, BindingFlags.DoNotWrapExceptions, null, null, null);
             EngineLoop.RunUntilIdle();
         }
 
@@ -68,7 +61,7 @@ namespace Player
 
         public void Pull(string view, string direction)
         {
-            MonoBehaviour v = Open(view)[0];
+            MonoBehaviour v = Find(view, 0);
             UIScrollView scroll = (UIScrollView)v.GetType().GetFields().First(f => f.FieldType == typeof(UIScrollView)).GetValue(v);
             if (direction == "down")
                 scroll.PullDown();
@@ -135,9 +128,17 @@ namespace Player
         object Field(string viewField, int n)
         {
             string[] part = viewField.Split('.', '[', ']');
-            MonoBehaviour view = Open(part[0])[n];
+            MonoBehaviour view = Find(part[0], n);
             object value = view.GetType().GetField(part[1]).GetValue(view);
             return part.Length > 2 ? ((object[])value)[int.Parse(part[2])] : value;
+        }
+
+        MonoBehaviour Find(string type, int n)
+        {
+            List<MonoBehaviour> open = Open(type);
+            if (n >= open.Count)
+                throw new InvalidOperationException("no open " + type + " " + n);
+            return open[n];
         }
 
         List<MonoBehaviour> Open(string type)

@@ -101,9 +101,6 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void Stop(Coroutine co) { if (co != null) co.done = true; routines.Remove(co); }
-        internal static void Stop(IEnumerator routine) { foreach (Coroutine co in routines.Where(c => c.stack.Contains(routine)).ToArray()) Stop(co); }
-        internal static void StopAll(MonoBehaviour owner) { foreach (Coroutine co in routines.Where(c => c.owner == owner).ToArray()) Stop(co); }
 
         static bool Ready(Coroutine co)
         {
@@ -146,9 +143,6 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
         public static float time { get { return frameTime < 0 ? realtimeSinceStartup : frameTime; } }
         public static float deltaTime { get; private set; } = 0.02f;
-        public static float unscaledDeltaTime { get { return deltaTime; } }
-        public static float timeScale { get; set; } = 1;
-        public static int frameCount { get { return EngineLoop.FrameCount; } }
 
         internal static void BeginFrame()
         {
@@ -165,10 +159,6 @@ namespace UnityEngine
         // GetKeyDown(key) returns true during the next frame.
         public static void SimulateKeyDown(KeyCode key) { next.Add(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKey(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static Vector3 mousePosition { get; set; }
-        public static int touchCount { get { return 0; } }
 
         internal static void BeginFrame() { down.UnionWith(next); next.Clear(); }
         internal static void EndFrame() { down.Clear(); }

@@ -19,15 +19,7 @@ namespace UnityEngine
         public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute { }
-
     public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, Default = 7 }
     public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
@@ -36,7 +28,6 @@ namespace UnityEngine
         public int width { get; set; }
         public int height { get; set; }
         public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     // Art is blank: a texture keeps its size and the bytes it was given.
@@ -44,29 +35,13 @@ namespace UnityEngine
     {
         internal byte[] data;
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         public bool LoadImage(byte[] data) { this.data = data; return data != null && data.Length > 0; }
-        public void Apply() { }
     }
 
     public class RenderTexture : Texture
     {
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format) { this.width = width; this.height = height; }
-        public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
         public void Release() { }
-    }
-
-    public class Shader : Object
-    {
-        public static Shader Find(string name) { return new Shader { name = name }; }
-    }
-
-    public class Material : Object
-    {
-        public Material(Shader shader) { this.shader = shader; }
-        public Shader shader { get; set; }
-        public Texture mainTexture { get; set; }
-        public Color color { get; set; } = Color.white;
     }
 
     public class Camera : Behaviour
@@ -80,7 +55,6 @@ namespace UnityEngine
         public int cullingMask { get; set; } = -1;
         public bool orthographic { get; set; }
         public RenderTexture targetTexture { get; set; }
-        public static Camera main { get { return FindObjectsOfType<Camera>().FirstOrDefault(); } }
         public void Render() { Debug.Log("Camera.Render " + name); }
     }
 

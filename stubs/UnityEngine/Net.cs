@@ -15,7 +15,6 @@ namespace UnityEngine
         readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 
         public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
         public byte[] data { get { return Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => WWW.EscapeURL(f.Key) + "=" + WWW.EscapeURL(f.Value)))); } }
     }
 
@@ -32,7 +31,6 @@ namespace UnityEngine
         public WWW(string url, WWWForm form)
         {
             if (!url.Contains("://")) url = "http://" + url;
-            this.url = url;
             Interlocked.Increment(ref inFlight);
             byte[] body = form == null ? null : form.data;
             Task.Run(async () =>
@@ -60,9 +58,7 @@ namespace UnityEngine
             });
         }
 
-        public string url { get; private set; }
         public bool isDone { get { return done; } }
-        public float progress { get { return done ? 1 : 0; } }
         public string error { get { return done ? _error : null; } }
         public byte[] bytes { get { return done && _bytes != null ? _bytes : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }

@@ -24,30 +24,16 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object o) { return o is Object ? this == (Object)o : o == null && destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public int GetInstanceID() { return base.GetHashCode(); }
         internal Object Clone() { return (Object)MemberwiseClone(); }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         public static Object Instantiate(Object original) { return Scene.Instantiate(original, null); }
         public static Object Instantiate(Object original, Transform parent) { return Scene.Instantiate(original, parent); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = Scene.Instantiate(original, null);
-            Transform t = o is GameObject ? ((GameObject)o).transform : ((Component)o).transform;
-            t.position = position;
-            t.rotation = rotation;
-            return o;
-        }
         public static T Instantiate<T>(T original) where T : Object { return (T)Scene.Instantiate(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Scene.Instantiate(original, parent); }
         public static void Destroy(Object obj) { Scene.Destroy(obj); }
-        public static void Destroy(Object obj, float t) { Scene.Destroy(obj); }
         public static void DestroyImmediate(Object obj) { Scene.Destroy(obj, true); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Scene.Destroy(obj, true); }
-        public static void DontDestroyOnLoad(Object target) { }
-        public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
         public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
-        public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
         public static Object[] FindObjectsOfType(Type type)
         {
             List<Object> found = new List<Object>();
@@ -72,22 +58,18 @@ namespace UnityEngine
         readonly Transform _transform;
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, null) { }
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
             _transform = new Transform();
             _transform.go = this;
-            this.components.Add(_transform);
+            components.Add(_transform);
             Scene.objects.Add(this);
-            if (components != null) foreach (Type t in components) AddComponent(t);
         }
 
         public Transform transform { get { return _transform; } }
         public GameObject gameObject { get { return this; } }
         public int layer { get; set; }
-        public string tag { get; set; } = "Untagged";
-        public bool CompareTag(string t) { return tag == t; }
         public bool activeSelf { get { return activeSelfValue; } }
         public bool activeInHierarchy
         {
@@ -98,7 +80,6 @@ namespace UnityEngine
                 return p == null ? !isPrefab : p.gameObject.activeInHierarchy;
             }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
         public void SetActive(bool value)
         {
@@ -133,46 +114,20 @@ namespace UnityEngine
             foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
-            return null;
-        }
-        public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
-        public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
-        public Component GetComponentInChildren(Type type) { return (Component)Scene.InChildren(this, type, false).FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return Scene.InChildren(this, typeof(T), includeInactive).Cast<T>().ToArray(); }
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                Component c = t.gameObject.GetComponent(typeof(T));
-                if (c != null) return (T)(object)c;
-            }
-            return default(T);
-        }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+        // Calls the method of that name on every component of the object, as Unity does.
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
             foreach (Component c in components.ToArray())
-                if (c is MonoBehaviour && !c.destroyed) received |= Scene.Invoke(c, methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-        {
-            SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in transform.children.ToArray())
-                if (child.gameObject.activeInHierarchy) child.gameObject.BroadcastMessage(methodName, value, options);
+                if (!c.destroyed) received |= Scene.Invoke(c, methodName, value);
+            if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
     }
 
@@ -183,22 +138,15 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go == null ? null : go.transform; } }
         public override string name { get { return go.name; } set { go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
-        public bool CompareTag(string t) { return go.CompareTag(t); }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public Component GetComponent(string type) { return go.GetComponent(type); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
         public void SendMessage(string methodName) { go.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object value) { go.BroadcastMessage(methodName, value); }
     }
 
     public class Transform : Component, IEnumerable
@@ -210,7 +158,6 @@ namespace UnityEngine
         public Vector3 localScale { get; set; } = Vector3.one;
         public Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Quaternion rotation
         {
             get { return parentValue == null ? localRotation : parentValue.rotation * localRotation; }
@@ -222,12 +169,10 @@ namespace UnityEngine
             get { return parentValue == null ? localPosition : parentValue.position + localPosition; }
             set { localPosition = parentValue == null ? value : value - parentValue.position; }
         }
-        public Vector3 lossyScale { get { return localScale; } }
 
         static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
         public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
-        public Transform root { get { return parentValue == null ? this : parentValue.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public void SetParent(Transform p) { SetParent(p, true); }
@@ -239,20 +184,6 @@ namespace UnityEngine
             if (p != null) p.children.Add(this);
             if (worldPositionStays) position = world;
             if (go.activeInHierarchy) Scene.Activated(go);
-        }
-        public int GetSiblingIndex() { return parentValue == null ? 0 : parentValue.children.IndexOf(this); }
-        public void SetSiblingIndex(int index)
-        {
-            if (parentValue == null) return;
-            parentValue.children.Remove(this);
-            parentValue.children.Insert(Math.Min(index, parentValue.children.Count), this);
-        }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true;
-            return false;
         }
 
         public Transform Find(string n)
@@ -273,9 +204,6 @@ namespace UnityEngine
             if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.Euler(eulers);
             else rotation = Quaternion.Euler(eulers) * rotation;
         }
-        public void Translate(Vector3 translation) { localPosition += translation; }
-        public Vector3 TransformPoint(Vector3 p) { return position + p; }
-        public Vector3 InverseTransformPoint(Vector3 p) { return p - position; }
 
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
@@ -291,17 +219,6 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.Start(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Scene.Method(GetType(), methodName).Invoke(this, null)); }
-        public Coroutine StartCoroutine(string methodName, object value) { return StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Scene.All).Invoke(this, new[] { value })); }
-        public void StopCoroutine(Coroutine routine) { EngineLoop.Stop(routine); }
-        public void StopCoroutine(IEnumerator routine) { EngineLoop.Stop(routine); }
-        public void StopAllCoroutines() { EngineLoop.StopAll(this); }
-        public void Invoke(string methodName, float time) { StartCoroutine(Delayed(methodName, time)); }
-        IEnumerator Delayed(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Scene.Call(this, methodName);
-        }
         public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -10,7 +10,6 @@ using System.Text.Json;
 namespace UnityEngine
 {
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -25,15 +24,8 @@ namespace UnityEngine
                 return path;
             }
         }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static int targetFrameRate { get; set; }
-        public static bool runInBackground { get; set; }
-        public static string version { get { return "1.0"; } }
 
         // The last url given to OpenURL, for tests.
         public static string LastOpenedURL { get; private set; }
@@ -42,7 +34,6 @@ namespace UnityEngine
             LastOpenedURL = url;
             Debug.Log("Application.OpenURL " + url);
         }
-        public static void Quit() { Debug.Log("Application.Quit"); }
     }
 
     public static class Debug
@@ -62,13 +53,8 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { Write("", message); }
-        public static void Log(object message, Object context) { Write("", message); }
-        public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
         public static void LogWarning(object message) { Write("Warning: ", message); }
-        public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
-        public static void LogError(object message, Object context) { Write("Error: ", message); }
-        public static void LogErrorFormat(string format, params object[] args) { Write("Error: ", string.Format(format, args)); }
         public static void LogException(Exception exception) { Write("Exception: ", exception); }
     }
 
@@ -92,32 +78,12 @@ namespace UnityEngine
             }
         }
 
-        static void Set(string key, string value)
+        public static string GetString(string key) { string v; return Prefs.TryGetValue(key, out v) ? v : ""; }
+        public static void SetString(string key, string value)
         {
             Prefs[key] = value;
             File.WriteAllText(loadedFrom, JsonSerializer.Serialize(prefs));
         }
-
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue) { string v; return Prefs.TryGetValue(key, out v) ? v : defaultValue; }
-        public static void SetString(string key, string value) { Set(key, value); }
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue) { int i; return int.TryParse(GetString(key, null), out i) ? i : defaultValue; }
-        public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-        public static float GetFloat(string key) { return GetFloat(key, 0); }
-        public static float GetFloat(string key, float defaultValue) { float f; return float.TryParse(GetString(key, null), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : defaultValue; }
-        public static void SetFloat(string key, float value) { Set(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-        public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-        public static void DeleteKey(string key)
-        {
-            if (Prefs.Remove(key)) File.WriteAllText(loadedFrom, JsonSerializer.Serialize(prefs));
-        }
-        public static void DeleteAll()
-        {
-            Prefs.Clear();
-            File.WriteAllText(loadedFrom, JsonSerializer.Serialize(prefs));
-        }
-        public static void Save() { }
     }
 
     public static class SystemInfo
@@ -127,18 +93,12 @@ namespace UnityEngine
         {
             get { return Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName))).ToLowerInvariant(); }
         }
-        public static string deviceModel { get { return "Stand-in"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
     }
 
     public static class Screen
     {
         public static int width { get { return 720; } }
         public static int height { get { return 1280; } }
-        public static float dpi { get { return 320; } }
-        public static bool fullScreen { get; set; }
-        public static int sleepTimeout { get; set; }
     }
 
     public static class Handheld
@@ -171,11 +131,8 @@ namespace UnityEngine
         }
 
         public T GetStatic<T>(string fieldName) { Debug.Log(Describe("GetStatic", fieldName, null)); return Default<T>(); }
-        public T Get<T>(string fieldName) { Debug.Log(Describe("Get", fieldName, null)); return Default<T>(); }
         public void Call(string methodName, params object[] args) { Debug.Log(Describe("Call", methodName, args)); }
         public T Call<T>(string methodName, params object[] args) { Debug.Log(Describe("Call", methodName, args)); return Default<T>(); }
-        public void CallStatic(string methodName, params object[] args) { Debug.Log(Describe("CallStatic", methodName, args)); }
-        public T CallStatic<T>(string methodName, params object[] args) { Debug.Log(Describe("CallStatic", methodName, args)); return Default<T>(); }
         public void Dispose() { }
     }
 

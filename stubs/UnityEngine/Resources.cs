@@ -68,7 +68,6 @@ namespace UnityEngine
             if (prefab == null || type.IsInstanceOfType(prefab)) return prefab;
             return typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : null;
         }
-        public static void UnloadUnusedAssets() { }
 
         internal static void Clear() { prefabs.Clear(); }
 

@@ -145,7 +145,6 @@ namespace UnityEngine
             GameObject g = new GameObject(source.name);
             g.activeSelfValue = source.activeSelfValue;
             g.layer = source.layer;
-            g.tag = source.tag;
             Transform st = source.transform, gt = g.transform;
             gt.localPosition = st.localPosition;
             gt.localRotation = st.localRotation;
