@@ -54,5 +54,15 @@ public class UIViewMainTag : UIViewBase
     {
         uictrl.OnInformationClickHandler();
     }
+    /// <summary>
+    /// 滑动事件（手势识别器发来）
+    /// </summary>
+    public void OnSwipe(SwipeGesture gesture)
+    {
+        if (gesture.Direction == FingerGestures.SwipeDirection.Right)
+            InputManager.Instance.SwipeRightEvent();
+        else if (gesture.Direction == FingerGestures.SwipeDirection.Left)
+            InputManager.Instance.SwipeLeftEvent();
+    }
 
 }

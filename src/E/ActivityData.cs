@@ -33,7 +33,7 @@ namespace E
             // The cache is emptied before the request, so the reply rebuilds the list from
             // scratch.
             MyActivityLsit.Clear();
-            HttpNetworkManager.Instance.SendGetActivityList(0, 20);
+            HttpNetworkManager.Instance.SendGetActivityList(0, 20, action);
         }
         /// <summary>
         /// 请求下一页列表
@@ -44,7 +44,7 @@ namespace E
             // Uses the last cached item's id as the paging cursor. This throws if the list is
             // empty.
             int id = MyActivityLsit[MyActivityLsit.Count - 1].id;
-            HttpNetworkManager.Instance.SendGetActivityList(id, 20);
+            HttpNetworkManager.Instance.SendGetActivityList(id, 20, action);
         }
         /// <summary>
         /// 请求得到活动项的具体数据

@@ -34,7 +34,7 @@ namespace E
         protected override void Opened(UICtrlBase ctrl)
         {
             _opened.Remove(ctrl);
-            if (ctrl.IsOpen) _opened.Add(ctrl);
+            _opened.Add(ctrl);
         }
 
         public bool AndroidReturnEvent()

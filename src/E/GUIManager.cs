@@ -63,8 +63,8 @@ namespace E
                 ctrl._root = _root.transform;
                 ctrl.Init();
             }
-            ctrl.Open(value, ignoreAnim);
             Opened(ctrl);
+            ctrl.Open(value, ignoreAnim);
             return ctrl;
         }
 

@@ -70,8 +70,8 @@ namespace E
             {
                 return false;
             }
-            // Only the user info screen is closed here, whatever sub-panel is current.
-            GUIManager.Instance.CloseUI<UICtrlUserInfo>(false);
+            // Closes whichever sub-panel is current.
+            CloseSubPanel(_curPanel);
             RemoveListener("SwipeLeftEvent", new Callback(SwipeRightEvent));
             RemoveListener("SwipeRightEvent", new Callback(SwipeLeftEvent));
             RemoveListener("AndroidReturnEvent", new Callback(AndroidReturnEvent));

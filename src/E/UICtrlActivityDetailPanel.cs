@@ -77,13 +77,10 @@ namespace E
             _cachedView.startTime.text = AppManager.Instance.ActivityData.ActivityInfo.startTime;
             _cachedView.endTime.text = AppManager.Instance.ActivityData.ActivityInfo.endTime;
             _cachedView.publishTime.text = AppManager.Instance.ActivityData.ActivityInfo.publishTime;
-            _cachedView.myIntegral.text = AppManager.Instance.ActivityData.ActivityInfo.myIntegral.ToString();
+            _cachedView.myIntegral.text = AppManager.Instance.ActivityData.CurScore.ToString();
 
 
-            // IsJoin true leaves the join button enabled. UpdateLeftScore below reads the same
-            // flag the other way round, so a change to one branch has to be checked against the
-            // other.
-            if (AppManager.Instance.ActivityData.IsJoin == true)
+            if (AppManager.Instance.ActivityData.IsJoin == false)
             {
                 _cachedView.isJoinButton.isEnabled = true;
                 _cachedView.isJoinlabel.text = "立即参与";

@@ -137,6 +137,7 @@ namespace E
                 index++;
 
             }
+            UpdateHasMore();
         }
 
         public void OnClickReturnHandler()

@@ -19,7 +19,7 @@ namespace E
         public override void Awake()
         {
             base.Awake();
-            Messenger.AddListener("UpdateTagsPanel", UpdateTagsPanel);
+            AddListener("UpdateTagsPanel", UpdateTagsPanel);
             AddListener("UpdateDeleteMyTags", UpdateMyDeleteTags);
         }
 
@@ -115,6 +115,7 @@ namespace E
 
         public void OnClickReturnHandler()
         {
+            GUIFrontUIManager.Instance.CloseUI(this);
         }
 
         /// <summary>

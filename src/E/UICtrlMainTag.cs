@@ -85,7 +85,7 @@ namespace E
 			_cachedView.ManageSprite.spriteName="User1";
 			GUIManager.Instance.CloseUI<CommissionManager>(false);
 			_cachedView.CommsionSprite.spriteName="Commision1";
-			GUIManager.Instance.CloseUI<MessageManager>(false);
+			GUIManager.Instance.CloseUI<MeetingManager>(false);
 			_cachedView.MeetingSprite.spriteName="meeting1";
 			GUIManager.Instance.CloseUI<InformationManager>(false);
 			_cachedView.InformationSprite.spriteName="information1";

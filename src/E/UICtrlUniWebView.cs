@@ -181,6 +181,7 @@ namespace E
 						isCloseWeb = true;
 					else
 						isCloseWeb = false;
+					UITipsManager.Instance.OnSureClick = WebShow;
 					foreach (var pair in message.args)
 					{
 						UITipsManager.Instance.ShowMsg (pair.Value);

@@ -361,6 +361,7 @@ namespace E
 
             // Leaves the inputs locked because the page opens in view mode.
             IsEnableQqWeixinEmail();
+            _cachedView.editorButton.text = "编辑";
         }
 
         private void IsAbleQqWeixinEmail()

@@ -47,9 +47,21 @@ namespace Player
             EngineLoop.RunUntilIdle();
         }
 
+        /// <summary>A shown web page is a native view over the player: it takes Android's back key (key code 4).</summary>
         public void Key(string key)
         {
-            UnityEngine.Input.SimulateKeyDown((KeyCode)Enum.Parse(typeof(KeyCode), key));
+            UniWebView page = InOrder<UniWebView>().LastOrDefault(w => w.IsShown);
+            if (page != null && key == "Escape")
+                page.ReceivedKeyCode("4");
+            else
+                UnityEngine.Input.SimulateKeyDown((KeyCode)Enum.Parse(typeof(KeyCode), key));
+            EngineLoop.RunUntilIdle();
+        }
+
+        /// <summary>A push notice tapped: the native side sends the notice id to the object "main".</summary>
+        public void Push(string id)
+        {
+            GameObject.Find("main").SendMessage("OpenMessageArticle", id);
             EngineLoop.RunUntilIdle();
         }
 
@@ -68,6 +80,27 @@ namespace Player
             else
                 scroll.PullUp();
             EngineLoop.RunUntilIdle();
+        }
+
+        /// <summary>Rolls a centring list (a pop list) until the Nth open row of that class sits in its centre.</summary>
+        public void Roll(string row, int n)
+        {
+            Transform t = Find(row, n).transform;
+            while (t.parent.GetComponent<UICenterOnChild>() == null)
+                t = t.parent;
+            t.parent.GetComponent<UICenterOnChild>().CenterOn(t);
+            EngineLoop.RunUntilIdle();
+        }
+
+        /// <summary>Lets the milliseconds pass, running frames: what arrives on a socket meanwhile (chat) is handled.</summary>
+        public void Wait(int ms)
+        {
+            System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+            do
+            {
+                EngineLoop.Frame();
+                System.Threading.Thread.Sleep(5);
+            } while (sw.ElapsedMilliseconds < ms);
         }
 
         public bool IsOpen(string view)

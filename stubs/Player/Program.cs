@@ -9,7 +9,7 @@ namespace Player
         /// <summary>
         /// Settings: --port (HTTP, default 8080), --chat-port (default 8081), --no-server (use a server already running).
         /// Commands: type View.field text, tap View.Method [n], tapobj name, key Escape, swipe left|right,
-        /// pull View down|up, show, quit.
+        /// pull View down|up, roll Row n (a pop list's row to its centre), wait ms, push id, show, quit.
         /// </summary>
         public static void Main(string[] args)
         {
@@ -48,7 +48,10 @@ namespace Player
                         case "tapobj": phone.TapObject(word[1]); break;
                         case "key": phone.Key(word[1]); break;
                         case "swipe": phone.Swipe(word[1]); break;
+                        case "push": phone.Push(word[1]); break;
                         case "pull": phone.Pull(word[1], word[2]); break;
+                        case "roll": phone.Roll(word[1], int.Parse(word[2])); break;
+                        case "wait": phone.Wait(int.Parse(word[1])); break;
                         case "show": break;
                         default: Console.WriteLine("unknown command: " + word[0]); continue;
                     }

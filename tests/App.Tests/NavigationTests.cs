@@ -1,0 +1,131 @@
+// J2 tabs, back key and swipes, J5 update prompt, J27 forced re-login and server tips, the remote config (issue 10).
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using E;
+using UnityEngine;
+using Xunit;
+
+namespace App.Tests
+{
+    public class NavigationTests : Harness
+    {
+        /// <summary>Logs in and closes the update prompt that follows.</summary>
+        void Home()
+        {
+            Login();
+            Phone.Tap("UIViewUpdateAppTips.OnClickESC");
+        }
+
+        [Fact]
+        public void EachTabOpensItsScreenAndClosesThePreviousOne()
+        {
+            Home();
+            string[] before = { "UIViewUserManager", "UIViewIndexPanel" };
+            foreach (string[] tab in new[]
+            {
+                new[] { "OnManageClickHandler", "UIViewManageManager", "UIViewOtherUserPanel" },
+                new[] { "OnCommisionClickHandler", "UIViewCommissionManager", "UIViewCommissionPanel" },
+                new[] { "OnMeetingClickHandler", "UIViewMeetingManager", "UIViewMyMeetingPanel" },
+                new[] { "OnInformationClickHandler", "UIViewInformationManager", "UIViewUserInfo" },
+                new[] { "OnUserClickHandler", "UIViewUserManager", "UIViewIndexPanel" },
+            })
+            {
+                Phone.Tap("UIViewMainTag." + tab[0]);
+                Assert.True(Phone.IsOpen(tab[1]) && Phone.IsOpen(tab[2]), tab[0]);
+                Assert.False(Phone.IsOpen(before[0]) || Phone.IsOpen(before[1]), tab[0]);
+                before = new[] { tab[1], tab[2] };
+            }
+        }
+
+        [Theory]
+        [InlineData("right", "UIViewSetPanel")]
+        [InlineData("left", "UIViewAboutPanel")]
+        public void ASwipeReachesTheOpenScreenThroughTheTabBar(string direction, string after)
+        {
+            Home();
+            Phone.Tap("UIViewMainTag.OnInformationClickHandler");
+            Phone.Tap("UIViewUserInfo.OnSetClickHandler");
+            Phone.Tap("UIViewSetPanel.OnAboutClickHandler");
+            Phone.Swipe(direction);
+            Assert.True(Phone.IsOpen(after));
+        }
+
+        [Fact]
+        public void BackKeyGoesToTheOpenScreensBackHandler()
+        {
+            Home();
+            Phone.Tap("UIViewMainTag.OnInformationClickHandler");
+            Phone.Tap("UIViewUserInfo.OnSetClickHandler");
+            Phone.Key("Escape");
+            Assert.True(Phone.IsOpen("UIViewUserInfo"));
+            Assert.False(Phone.IsOpen("UIViewSetPanel"));
+        }
+
+        [Fact]
+        public void UpdatePromptShowsTheServerTextAndOkOpensItsUrl()
+        {
+            Login();
+            Assert.Equal("发现新版本1.1：修复已知问题，优化图表显示。", Phone.Label("UIViewUpdateAppTips.TipContent"));
+            Phone.Tap("UIViewUpdateAppTips.OnClickOK");
+            Assert.Equal("http://127.0.0.1:8080/e/app-1.1.apk", Application.LastOpenedURL);
+            Phone.Tap("UIViewUpdateAppTips.OnClickESC");
+            Assert.False(Phone.IsOpen("UIViewUpdateAppTips"));
+        }
+
+        [Fact]
+        public void LoggedInElsewhereGoesBackToLoginOnOk()
+        {
+            Home();
+            Phone.Tap("UIViewMainTag.OnMeetingClickHandler");
+            Post("login.action", "uid=other-phone&systemid=5888&username=demo&password=123456");
+            Phone.Pull("UIViewMyMeetingPanel", "down");
+            Assert.Equal("账号被重复登陆，请重新登陆", Phone.Label("UIViewCommonTips.TipsLabel"));
+            Phone.Tap("UIViewCommonTips.OnClickHandler");
+            Assert.True(Phone.IsOpen("UIViewLogin"));
+            Assert.False(Phone.IsOpen("UIViewMainTag") || Phone.IsOpen("UIViewMeetingManager"));
+            Login();
+            Assert.True(Phone.IsOpen("UIViewIndexPanel"));
+        }
+
+        [Theory]
+        [InlineData("{\"protocolId\":18,\"flag\":5,\"tip\":\"通知不存在\"}", "通知不存在")]
+        [InlineData("{\"protocolId\":18,\"flag\":9,\"tip\":\"\"}", "系统错误")]
+        [InlineData("{\"protocolId\":18,\"flag\":2,\"tip\":\"\"}", null)]
+        public void AServerTipShowsItsText(string reply, string tip)
+        {
+            Home();
+            BaseHttpResponse response = E.HttpMessageHandler.Handle(18);
+            response.DecodeJson(LitJson.JsonMapper.ToObject(reply));
+            response.ProcessMsg();
+            Assert.Equal(tip, Phone.IsOpen("UIViewCommonTips") ? Phone.Label("UIViewCommonTips.TipsLabel") : null);
+        }
+
+        [Fact]
+        public void StartSavesTheServerConfigWhereTheAppKeepsItsFiles()
+        {
+            string saved = File.ReadAllText(Path.Combine(Application.persistentDataPath, "Config", "config.eph"));
+            Assert.StartsWith("[Server]\nGameIP=127.0.0.1:", saved);
+        }
+
+        [Theory]
+        [InlineData("[A]\na=1\n;b=2\n\n[B]\nc = x=y\n", "a=1;c=x=y")]
+        [InlineData("k=0\n\n[A]\na=1\n", "a=1")]
+        [InlineData("[A]\na=1\nno equals\nb=2\n[B]\nc=3\n", "a=1;c=3")]
+        [InlineData("[A]\na=1\na=2\nb=2\n[B]\nc=3\n", "a=1;c=3")]
+        public void ParseIniReadsSectionsAndSkipsWhatItCannotRead(string ini, string expected)
+        {
+            Dictionary<string, string> ids = AppConfig.Instance.ParseIni(Encoding.UTF8.GetBytes(ini));
+            Assert.Equal(expected, string.Join(";", ids.Select(p => p.Key + "=" + p.Value)));
+        }
+
+        /// <summary>Another phone's request to the server the app talks to.</summary>
+        static void Post(string action, string form)
+        {
+            using (HttpClient http = new HttpClient())
+                http.PostAsync("http://" + AppManager.Instance.GameIP + action, new StringContent(form, Encoding.UTF8, "application/x-www-form-urlencoded")).Wait();
+        }
+    }
+}

@@ -1,0 +1,193 @@
+// J6-J10 my downline users: the Manage tab's list, search (calendar and pop lists), a user's details, tags.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace App.Tests
+{
+    public class UsersTests : Harness
+    {
+        public UsersTests()
+        {
+            Login();
+            Phone.Tap("UIViewUpdateAppTips.OnClickESC");
+            Phone.Tap("UIViewMainTag.OnManageClickHandler");
+        }
+
+        static T View<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>()[0];
+        }
+
+        /// <summary>The accounts on the shown rows of a user list.</summary>
+        static string[] Rows(Transform itemRoot)
+        {
+            return itemRoot.Cast<Transform>().Where(t => t.gameObject.activeSelf)
+                .Select(t => t.GetComponent<UIViewItemOtherUserList>().UserAccount.text.Substring(3)).ToArray();
+        }
+
+        static string[] Tags(Transform itemRoot)
+        {
+            return itemRoot.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<UIViewItemTag>().tagText.text).ToArray();
+        }
+
+        /// <summary>Pages the open calendar to the month from today's and taps the day, then OK.</summary>
+        void PickDate(int year, int month, int day)
+        {
+            DateTime now = DateTime.Now;
+            for (int i = year; i != now.Year; i += Math.Sign(now.Year - year))
+                Phone.TapObject(year < now.Year ? "YearPageCtrl/Prev" : "YearPageCtrl/Next");
+            for (int i = month; i != now.Month; i += Math.Sign(now.Month - month))
+                Phone.TapObject(month < now.Month ? "MonthPageCtrl/Prev" : "MonthPageCtrl/Next");
+            Phone.TapObject(year + ":" + month + "/" + day + "/Btn");
+            Phone.TapObject("BtnOk");
+        }
+
+        /// <summary>Opens a pop list by its button and rolls row n to the centre, then ensure.</summary>
+        void Pick(string button, int n)
+        {
+            Phone.Tap(button);
+            UIViewPopList pop = View<UIViewPopList>();
+            pop.itemCenter.CenterOn(pop.ItemRoot.GetChild(n));
+            Phone.Tap("UIViewPopList.OnClickEnsure");
+        }
+
+        void OpenTags(int row)
+        {
+            Phone.Tap("UIViewItemOtherUserList.OnClickItemHandler", row);
+            Phone.Tap("UIViewUserDetailsPanel.OnClickAddTip");
+        }
+
+        void AddMyTag(string tag)
+        {
+            Phone.Tap("UIViewAddTipsPanel.OnClickAddTag");
+            Phone.Type("UIViewEditorTagPanel.tagInput", tag);
+            Phone.Tap("UIViewEditorTagPanel.OnClickSave");
+        }
+
+        [Fact]
+        public void ManageTabListsMyUsersPullUpGetsMoreAndPullDownRefreshes()
+        {
+            Transform rows = View<UIViewOtherUserPanel>().ItemRoot;
+            Assert.Equal(new[] { "24", "8", "16" }, new[] { "MyUserNum", "oneGradeNum", "twoGradeNum" }.Select(f => Phone.Label("UIViewOtherUserPanel." + f)));
+            Assert.Equal(Enumerable.Range(101, 20).Select(i => "u" + i), Rows(rows));
+            Phone.Pull("UIViewOtherUserPanel", "up");
+            Assert.Equal(Enumerable.Range(101, 24).Select(i => "u" + i), Rows(rows));
+            Assert.False(View<UIViewOtherUserPanel>().ScrollView.CanDragToGetMore);
+            Phone.Pull("UIViewOtherUserPanel", "down");
+            Assert.Equal(20, Rows(rows).Length);
+        }
+
+        [Fact]
+        public void SearchByCalendarDatesAndPopListListsTheMatches()
+        {
+            Phone.Tap("UIViewOtherUserPanel.OnSearchClickHandler");
+            Phone.Tap("UIViewSearchUserDetailsPanel.OnStartTimeClickHandler");
+            PickDate(2024, 1, 1);
+            Phone.Tap("UIViewSearchUserDetailsPanel.OnEndTimeClickHandler");
+            PickDate(2024, 6, 30);
+            Pick("UIViewSearchUserDetailsPanel.OnReviewedClick", 1);
+            Assert.False(Phone.IsOpen("UIViewCalendarPanel") || Phone.IsOpen("UIViewPopList"));
+            Assert.Equal(new[] { "2024-01-01", "2024-06-30", "已审核" },
+                new[] { "startTimeLabel", "endTimeLabel", "Reviewed" }.Select(f => Phone.Label("UIViewSearchUserDetailsPanel." + f)));
+            Phone.Tap("UIViewSearchUserDetailsPanel.OnChaXunClickHandler");
+            Assert.Equal(new[] { "6", "5", "1" }, new[] { "MyUserNum", "oneGradeNum", "twoGradeNum" }.Select(f => Phone.Label("UIViewSearchDetailsResultPanel." + f)));
+            Assert.Equal(new[] { "u101", "u102", "u103", "u105", "u106", "u115" }, Rows(View<UIViewSearchDetailsResultPanel>().ItemRoot));
+        }
+
+        [Fact]
+        public void ClearedSearchListsEveryUserAndGetsMore()
+        {
+            Phone.Tap("UIViewOtherUserPanel.OnSearchClickHandler");
+            Phone.Type("UIViewSearchUserDetailsPanel.UserAccount", "u2");
+            Pick("UIViewSearchUserDetailsPanel.OnSignedClick", 2);
+            Phone.Tap("UIViewSearchUserDetailsPanel.OnClearClickHandler");
+            Assert.Equal("", Phone.Input("UIViewSearchUserDetailsPanel.UserAccount"));
+            Assert.Equal("全部", Phone.Label("UIViewSearchUserDetailsPanel.Signed"));
+            Phone.Tap("UIViewSearchUserDetailsPanel.OnChaXunClickHandler");
+            Transform rows = View<UIViewSearchDetailsResultPanel>().ItemRoot;
+            Assert.Equal("24", Phone.Label("UIViewSearchDetailsResultPanel.MyUserNum"));
+            Assert.Equal(20, Rows(rows).Length);
+            Phone.Pull("UIViewSearchDetailsResultPanel", "up");
+            Assert.Equal(Enumerable.Range(101, 24).Select(i => "u" + i), Rows(rows));
+        }
+
+        [Fact]
+        public void TappingAUserOpensTheirDetails()
+        {
+            Phone.Tap("UIViewItemOtherUserList.OnClickItemHandler", 4);
+            string[] fields = { "UserAccount", "UserName", "UserPhone", "UserGrade", "qqLabel", "weixinLabel", "AccAccount", "timeInfo", "Reviewed", "Signed", "MyOtherUserNum", "OneGrade", "TwoGrade", "UnReviewedNum", "UnSignedNum" };
+            Assert.Equal(new[] { "u105", "陈敏", "13912340105", "普通用户", "未填写", "wx105", "demo", "2024-05-13", "已审核", "未签约", "2", "2", "0", "2", "2" },
+                fields.Select(f => Phone.Label("UIViewUserDetailsPanel." + f)));
+            Assert.Equal(new[] { "重要客户" }, Tags(View<UIViewUserDetailsPanel>().ItemRoot));
+        }
+
+        [Fact]
+        public void TaggingAUserShowsTheTagsOnTheDetails()
+        {
+            OpenTags(0);
+            Assert.Equal(new[] { "重要客户", "高净值", "待回访", "新开户" }, Tags(View<UIViewAddTipsPanel>().ItemRoot));
+            Phone.Tap("UIViewItemTag.OnClickTagItem", 1);
+            Phone.Tap("UIViewItemTag.OnClickTagItem", 2);
+            Phone.Tap("UIViewAddTipsPanel.OnClickSave");
+            Assert.Equal("保存成功", Phone.Label("UIViewCommonTips.TipsLabel"));
+            Phone.Tap("UIViewCommonTips.OnClickHandler");
+            Assert.False(Phone.IsOpen("UIViewAddTipsPanel"));
+            Assert.Equal(new[] { "高净值", "待回访" }, Tags(View<UIViewUserDetailsPanel>().ItemRoot));
+        }
+
+        [Fact]
+        public void MoreThanEightTagsAreRefused()
+        {
+            OpenTags(0);
+            foreach (string tag in new[] { "a", "b", "c", "d", "e" })
+            {
+                AddMyTag(tag);
+                Phone.Tap("UIViewCommonTips.OnClickHandler");
+            }
+            for (int i = 0; i < 9; i++)
+                Phone.Tap("UIViewItemTag.OnClickTagItem", i);
+            Phone.Tap("UIViewAddTipsPanel.OnClickSave");
+            Assert.Equal("用户标签不能超过8个", Phone.Label("UIViewCommonTips.TipsLabel"));
+            Phone.Tap("UIViewCommonTips.OnClickHandler");
+            Assert.True(Phone.IsOpen("UIViewAddTipsPanel"));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ReturnAndBackLeaveTheTagScreen(bool back)
+        {
+            OpenTags(0);
+            if (back)
+                Phone.Key("Escape");
+            else
+                Phone.Tap("UIViewAddTipsPanel.OnClickReturn");
+            Assert.False(Phone.IsOpen("UIViewAddTipsPanel"));
+            Assert.True(Phone.IsOpen("UIViewUserDetailsPanel"));
+        }
+
+        [Theory]
+        [InlineData("老客户", "添加成功", new[] { "重要客户", "高净值", "待回访", "新开户", "老客户" })]
+        [InlineData("高净值", "标签重复", new[] { "重要客户", "高净值", "待回访", "新开户" })]
+        public void AddingAMyTagKeepsItOnceInTheList(string tag, string tip, string[] tags)
+        {
+            OpenTags(0);
+            AddMyTag(tag);
+            Assert.Equal(tip, Phone.Label("UIViewCommonTips.TipsLabel"));
+            Assert.Equal(tags, Tags(View<UIViewAddTipsPanel>().ItemRoot));
+        }
+
+        [Fact]
+        public void DeletingAMyTagTakesItOffTheList()
+        {
+            OpenTags(0);
+            Phone.Tap("UIViewAddTipsPanel.OnClickDeleteTags");
+            Phone.Tap("UIViewAddTipsPanel.OnClickDeleteTags");
+            Phone.Tap("UIViewItemTag.OnClickDelete", 1);
+            Assert.Equal("删除成功", Phone.Label("UIViewCommonTips.TipsLabel"));
+            Assert.Equal(new[] { "重要客户", "待回访", "新开户" }, Tags(View<UIViewAddTipsPanel>().ItemRoot));
+        }
+    }
+}
