@@ -361,7 +361,6 @@ namespace E
 
             // Leaves the inputs locked because the page opens in view mode.
             IsEnableQqWeixinEmail();
-            _cachedView.editorButton.text = "编辑";
         }
 
         private void IsAbleQqWeixinEmail()

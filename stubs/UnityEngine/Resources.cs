@@ -125,7 +125,8 @@ namespace UnityEngine
             return layout;
         }
 
-        // Lines "Prefab/child/path: Type Type" add components; "Prefab/path.field = Prefab/other/path [...]" set a field.
+        // Lines "Prefab/child/path: Type Type" add components; "Prefab/path.field = Prefab/other/path [...]" set a field;
+        // "Prefab/path.property = "text"" sets a text.
         static void ApplyLayout(GameObject root)
         {
             foreach (string raw in Layout())
@@ -149,6 +150,14 @@ namespace UnityEngine
                 int dot = left.LastIndexOf('.');
                 GameObject owner = At(root, left.Substring(0, dot));
                 string fieldName = left.Substring(dot + 1);
+                string value = line.Substring(eq + 1).Trim();
+                if (value.StartsWith("\""))
+                {
+                    // A quoted value is the text the prefab gives a property (a label's text).
+                    Component c = owner.components.First(k => k.GetType().GetProperty(fieldName) != null);
+                    c.GetType().GetProperty(fieldName).SetValue(c, value.Trim('"'));
+                    continue;
+                }
                 FieldInfo field = null;
                 Component holder = null;
                 foreach (Component c in owner.components)

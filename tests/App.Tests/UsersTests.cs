@@ -184,7 +184,6 @@ namespace App.Tests
         {
             OpenTags(0);
             Phone.Tap("UIViewAddTipsPanel.OnClickDeleteTags");
-            Phone.Tap("UIViewAddTipsPanel.OnClickDeleteTags");
             Phone.Tap("UIViewItemTag.OnClickDelete", 1);
             Assert.Equal("删除成功", Phone.Label("UIViewCommonTips.TipsLabel"));
             Assert.Equal(new[] { "重要客户", "待回访", "新开户" }, Tags(View<UIViewAddTipsPanel>().ItemRoot));
