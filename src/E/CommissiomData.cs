@@ -81,9 +81,7 @@ namespace E
         //请求搜索佣金列表
         public void SendGetSearchCommissionList(string userAccount, string userName, string userPhone, string startTime, string endTime, string userGrade, string showType, int id, int num, Action action = null)
         {
-            // Clears the main-panel list, not the search list, even though the reply is stored
-            // under SearchCommissiom (ct 2).
-            List<ICommissionInfo> list = GetCommissiomList(ICommissiomType.CommissiomPanel);
+            List<ICommissionInfo> list = GetCommissiomList(ICommissiomType.SearchCommissiom);
             list.Clear();
 
             // Passing 2 makes the reply land in the SearchCommissiom list and open the result

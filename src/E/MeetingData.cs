@@ -12,7 +12,7 @@ namespace E
     public class MeetingData : DataBase
     {
         /// <summary>
-        /// Filled only by UpdateMyMeetingList. Each response replaces the whole list.
+        /// Filled only by UpdateMyMeetingList. A first page replaces the whole list.
         /// </summary>
         private List<IMyMeetingInfo> _myMeetingItemListInfo = new List<IMyMeetingInfo>();
 
@@ -85,9 +85,8 @@ namespace E
             List<IMyMeetingInfo> milist = _myMeetingItemListInfo;
             if (msg.list.Count > 0)
             {
-                // A non-null first item wipes the list. The loop below then only removes duplicate
-                // ids within this one response.
-                if (msg.list[0] != null)
+                // A first page (upordown) wipes the list; a later page is merged into it by id.
+                if (msg.upOrDown)
                 {
                     milist.Clear();
                 }

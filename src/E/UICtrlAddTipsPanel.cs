@@ -19,7 +19,7 @@ namespace E
         public override void Awake()
         {
             base.Awake();
-            AddListener("UpdateTagsPanel", UpdateTagsPanel);
+            Messenger.AddListener("UpdateTagsPanel", UpdateTagsPanel);
             AddListener("UpdateDeleteMyTags", UpdateMyDeleteTags);
         }
 

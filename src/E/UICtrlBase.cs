@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -22,10 +21,6 @@ namespace E
         /// UI root of the manager that inits this controller; the view is loaded under it.
         /// </summary>
         internal Transform _root;
-        /// <summary>
-        /// Listeners added through AddListener: event name, handler and how to remove it.
-        /// </summary>
-        private List<Tuple<string, Delegate, Action>> _listeners = new List<Tuple<string, Delegate, Action>>();
 
         public Transform UITrans
         {
@@ -102,45 +97,34 @@ namespace E
         protected void AddListener(string eventType, Callback handler)
         {
             Messenger.AddListener(eventType, handler);
-            _listeners.Add(Tuple.Create<string, Delegate, Action>(eventType, handler, () => Messenger.RemoveListener(eventType, handler)));
         }
 
         protected void AddListener<T>(string eventType, Callback<T> handler)
         {
             Messenger<T>.AddListener(eventType, handler);
-            _listeners.Add(Tuple.Create<string, Delegate, Action>(eventType, handler, () => Messenger<T>.RemoveListener(eventType, handler)));
         }
 
         protected void AddListener<T, U>(string eventType, Callback<T, U> handler)
         {
             Messenger<T, U>.AddListener(eventType, handler);
-            _listeners.Add(Tuple.Create<string, Delegate, Action>(eventType, handler, () => Messenger<T, U>.RemoveListener(eventType, handler)));
         }
 
         protected void AddListener<T, U, V>(string eventType, Callback<T, U, V> handler)
         {
             Messenger<T, U, V>.AddListener(eventType, handler);
-            _listeners.Add(Tuple.Create<string, Delegate, Action>(eventType, handler, () => Messenger<T, U, V>.RemoveListener(eventType, handler)));
         }
 
         protected void RemoveListener(string eventType, Callback handler)
         {
             Messenger.RemoveListener(eventType, handler);
-            int index = _listeners.FindIndex(l => l.Item1 == eventType && l.Item2.Equals(handler));
-            if (index >= 0) _listeners.RemoveAt(index);
         }
 
         /// <summary>
-        /// Drops a controller of a scene that is gone: its listeners are removed and the static
-        /// fields of its class that cache a controller are cleared, so the next scene's controllers
-        /// take their place.
+        /// Drops a controller of a scene that is gone: the static fields of its class that cache a
+        /// controller are cleared, so the next scene's controllers take their place.
         /// </summary>
         internal void Discard()
         {
-            foreach (Tuple<string, Delegate, Action> listener in _listeners) listener.Item3();
-            _listeners.Clear();
-            _isInit = false;
-            _isOpen = false;
             foreach (FieldInfo field in GetType().GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             {
                 if (typeof(UICtrlBase).IsAssignableFrom(field.FieldType)) field.SetValue(null, null);

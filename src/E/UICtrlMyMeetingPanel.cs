@@ -34,7 +34,7 @@ namespace E
                 return false;
             // Keeps the list panel's depth at 1 each time it opens.
             _uiTrans.GetComponent<UIPanel>().depth = 1;
-           
+            AppManager.Instance.MeetingData.SendGetMeetingList();
             return true;
         }
         public override bool Close(bool ignoreAnim = false)
@@ -95,7 +95,7 @@ namespace E
         #endregion
         public void UpdateMeetingItem()
         {
-            if (_isInit == false || _isOpen)
+            if (_isInit == false || !_isOpen)
                 return;
             List<IMyMeetingInfo> dataInfo = AppManager.Instance.MeetingData.MyMeetingItemListInfo;
             // All pooled rows are hidden first so rows beyond the new count stay hidden.

@@ -15,6 +15,8 @@ namespace Player
         public void Build(string server, string chat)
         {
             EngineLoop.Reset();
+            // A start is a new process: no listener of an earlier scene is left in the Messenger.
+            ((System.Collections.IDictionary)typeof(Messenger).Assembly.GetType("MessengerInternal").GetField("eventTable", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
             GameObject main = new GameObject("main");
             AppManager app = main.AddComponent<AppManager>();
             app.GameIP = server + "/S/";

@@ -1,0 +1,120 @@
+// J11-J13 commissions: the Commission tab's list with its totals, the search (calendar, pop lists) and a record's details.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace App.Tests
+{
+    public class CommissionTests : Harness
+    {
+        public CommissionTests()
+        {
+            Login();
+            Phone.Tap("UIViewUpdateAppTips.OnClickESC");
+            Phone.Tap("UIViewMainTag.OnCommisionClickHandler");
+        }
+
+        static T View<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>()[0];
+        }
+
+        /// <summary>"name money" of the shown rows under a list's item root.</summary>
+        static string[] Rows(Transform itemRoot)
+        {
+            return itemRoot.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<UIViewItemCommission>())
+                .Select(r => r.UserName.text + " " + r.Money.text).ToArray();
+        }
+
+        /// <summary>Pages the open calendar from today's month to the given one, taps the day, then OK.</summary>
+        void PickDate(int year, int month, int day)
+        {
+            DateTime now = DateTime.Now;
+            for (int i = year; i != now.Year; i += Math.Sign(now.Year - year))
+                Phone.TapObject(year < now.Year ? "YearPageCtrl/Prev" : "YearPageCtrl/Next");
+            for (int i = month; i != now.Month; i += Math.Sign(now.Month - month))
+                Phone.TapObject(month < now.Month ? "MonthPageCtrl/Prev" : "MonthPageCtrl/Next");
+            Phone.TapObject(year + ":" + month + "/" + day + "/Btn");
+            Phone.TapObject("BtnOk");
+        }
+
+        /// <summary>Opens a pop list by its button, rolls row n to the centre, then ensure.</summary>
+        void Pick(string button, int n)
+        {
+            Phone.Tap(button);
+            Phone.Roll("UIViewItemPopList", n);
+            Phone.Tap("UIViewPopList.OnClickEnsure");
+        }
+
+        /// <summary>Account u10, name 杨, phone 139, 2024-06-01 to 2024-08-31, 一级代理, 交易明细: u106's two records.</summary>
+        void Search()
+        {
+            Phone.Tap("UIViewCommissionPanel.OnClickSearch");
+            Phone.Type("UIViewSearchCommissiomDetail.userAccount", "u10");
+            Phone.Type("UIViewSearchCommissiomDetail.userName", "杨");
+            Phone.Type("UIViewSearchCommissiomDetail.userPhone", "139");
+            Phone.Tap("UIViewSearchCommissiomDetail.OnStartCalenderClick");
+            PickDate(2024, 6, 1);
+            Phone.Tap("UIViewSearchCommissiomDetail.OnEndCalendlerClick");
+            PickDate(2024, 8, 31);
+            Pick("UIViewSearchCommissiomDetail.OnClickUserGrade", 2);
+            Pick("UIViewSearchCommissiomDetail.OnClickType", 1);
+            Phone.Tap("UIViewSearchCommissiomDetail.OnSearchClick");
+        }
+
+        [Fact]
+        public void CommissionTabListsRecordsWithTotalsPullUpGetsMorePullDownRefreshes()
+        {
+            Transform rows = View<UIViewCommissionPanel>().ItemRoot;
+            Assert.Equal("13748.93", Phone.Label("UIViewCommissionPanel.label1"));
+            Assert.Equal("22", Phone.Label("UIViewCommissionPanel.label3"));
+            Assert.Equal(new[] { "张伟 ¥ 821.09", "李磊 ¥ 879.49" }, Rows(rows).Take(2));
+            Assert.Equal(20, Rows(rows).Length);
+            Phone.Pull("UIViewCommissionPanel", "up");
+            Assert.Equal(new[] { "梁明 ¥ 886.97", "宋华 ¥ 187.96" }, Rows(rows).Skip(20));
+            Assert.False(View<UIViewCommissionPanel>().ScrollView.CanDragToGetMore);
+            Phone.Pull("UIViewCommissionPanel", "down");
+            Assert.Equal(20, Rows(rows).Length);
+        }
+
+        [Fact]
+        public void SearchByEveryFieldListsTheMatchingRecordsAndTotals()
+        {
+            Search();
+            Assert.Equal("2024-06-01", Phone.Label("UIViewSearchCommissiomDetail.startTimeLabel"));
+            Assert.Equal("2024-08-31", Phone.Label("UIViewSearchCommissiomDetail.endTimeLabel"));
+            Assert.Equal("一级代理", Phone.Label("UIViewSearchCommissiomDetail.userGrade"));
+            Assert.Equal("交易明细", Phone.Label("UIViewSearchCommissiomDetail.showType"));
+            Assert.Equal("960.66", Phone.Label("UIViewSearchCommissionResultDetail.label1"));
+            Assert.Equal("2", Phone.Label("UIViewSearchCommissionResultDetail.label3"));
+            Assert.Equal(new[] { "杨勇 ¥ 784.39", "杨勇 ¥ 176.27" }, Rows(View<UIViewSearchCommissionResultDetail>().ItemRoot));
+            Phone.Tap("UIViewSearchCommissionResultDetail.OnReturnClick");
+            Phone.Tap("UIViewSearchCommissiomDetail.OnClearClick");
+            Assert.Equal(new[] { "", "", "" }, new[] { "userAccount", "userName", "userPhone" }.Select(f => Phone.Input("UIViewSearchCommissiomDetail." + f) ?? ""));
+            Assert.Equal(new[] { "", "", "全部用户", "交易汇总" },
+                new[] { "startTimeLabel", "endTimeLabel", "userGrade", "showType" }.Select(f => Phone.Label("UIViewSearchCommissiomDetail." + f)));
+        }
+
+        [Fact]
+        public void AfterASearchTheListStillGetsMore()
+        {
+            Search();
+            Phone.Tap("UIViewSearchCommissionResultDetail.OnReturnClick");
+            Phone.Tap("UIViewSearchCommissiomDetail.OnReturnClick");
+            Phone.Pull("UIViewCommissionPanel", "up");
+            Assert.Equal(22, Rows(View<UIViewCommissionPanel>().ItemRoot).Length);
+        }
+
+        [Fact]
+        public void TappingARecordOpensItsDetails()
+        {
+            Phone.Tap("UIViewItemCommission.OnClickItem", 1);
+            Assert.Equal(new[] { "李磊", "金牌代理", "879.49", "u102", "13912340102", "2024-02-01到2024-02-28", "客服小张" },
+                new[] { "userName", "userGrade", "chargeMoney", "userAccount", "userphone", "time", "chargePeople" }
+                    .Select(f => Phone.Label("UIViewUserCommissionDetailsPanel." + f)));
+            Phone.Tap("UIViewUserCommissionDetailsPanel.OnReturnClick");
+            Assert.False(Phone.IsOpen("UIViewUserCommissionDetailsPanel"));
+        }
+    }
+}
