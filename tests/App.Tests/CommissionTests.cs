@@ -15,36 +15,11 @@ namespace App.Tests
             Phone.Tap("UIViewMainTag.OnCommisionClickHandler");
         }
 
-        static T View<T>() where T : Component
-        {
-            return UnityEngine.Object.FindObjectsOfType<T>()[0];
-        }
-
         /// <summary>"name money" of the shown rows under a list's item root.</summary>
         static string[] Rows(Transform itemRoot)
         {
             return itemRoot.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<UIViewItemCommission>())
                 .Select(r => r.UserName.text + " " + r.Money.text).ToArray();
-        }
-
-        /// <summary>Pages the open calendar from today's month to the given one, taps the day, then OK.</summary>
-        void PickDate(int year, int month, int day)
-        {
-            DateTime now = DateTime.Now;
-            for (int i = year; i != now.Year; i += Math.Sign(now.Year - year))
-                Phone.TapObject(year < now.Year ? "YearPageCtrl/Prev" : "YearPageCtrl/Next");
-            for (int i = month; i != now.Month; i += Math.Sign(now.Month - month))
-                Phone.TapObject(month < now.Month ? "MonthPageCtrl/Prev" : "MonthPageCtrl/Next");
-            Phone.TapObject(year + ":" + month + "/" + day + "/Btn");
-            Phone.TapObject("BtnOk");
-        }
-
-        /// <summary>Opens a pop list by its button, rolls row n to the centre, then ensure.</summary>
-        void Pick(string button, int n)
-        {
-            Phone.Tap(button);
-            Phone.Roll("UIViewItemPopList", n);
-            Phone.Tap("UIViewPopList.OnClickEnsure");
         }
 
         /// <summary>Account u10, name 杨, phone 139, 2024-06-01 to 2024-08-31, 一级代理, 交易明细: u106's two records.</summary>

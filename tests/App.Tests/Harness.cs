@@ -2,7 +2,11 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Text;
+using E;
+using UnityEngine;
 using Player;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -37,6 +41,45 @@ namespace App.Tests
             Phone.Type("UIViewLogin.userInput", user);
             Phone.Type("UIViewLogin.passwordInput", password);
             Phone.Tap("UIViewLogin.OnLogin");
+        }
+
+        /// <summary>The first live view or row of that class.</summary>
+        protected static T View<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>()[0];
+        }
+
+        /// <summary>How many live views or rows of that class there are.</summary>
+        protected static int Rows<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>().Length;
+        }
+
+        /// <summary>Another phone's request to the server the app talks to.</summary>
+        protected static void Post(string action, string form)
+        {
+            using (HttpClient http = new HttpClient())
+                http.PostAsync("http://" + AppManager.Instance.GameIP + action, new StringContent(form, Encoding.UTF8, "application/x-www-form-urlencoded")).Wait();
+        }
+
+        /// <summary>Pages the open calendar from today's month to the given one, taps the day, then OK.</summary>
+        protected void PickDate(int year, int month, int day)
+        {
+            DateTime now = DateTime.Now;
+            for (int i = year; i != now.Year; i += Math.Sign(now.Year - year))
+                Phone.TapObject(year < now.Year ? "YearPageCtrl/Prev" : "YearPageCtrl/Next");
+            for (int i = month; i != now.Month; i += Math.Sign(now.Month - month))
+                Phone.TapObject(month < now.Month ? "MonthPageCtrl/Prev" : "MonthPageCtrl/Next");
+            Phone.TapObject(year + ":" + month + "/" + day + "/Btn");
+            Phone.TapObject("BtnOk");
+        }
+
+        /// <summary>Opens a pop list by its button, rolls row n to the centre, then ensure.</summary>
+        protected void Pick(string button, int n)
+        {
+            Phone.Tap(button);
+            Phone.Roll("UIViewItemPopList", n);
+            Phone.Tap("UIViewPopList.OnClickEnsure");
         }
 
         public void Dispose()

@@ -1,7 +1,5 @@
 // J3 home dashboard, J4 its web shortcuts, J29 the in-app web page, J28 a notice from a push (issue 11).
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using E;
 using UnityEngine;
 using Xunit;
@@ -138,13 +136,6 @@ namespace App.Tests
                 Login();
             Assert.True(Phone.IsOpen("UIViewMyMessagePanel"));
             Assert.Equal("http://www.promoapp.example/mobile/notice_con.jsp?id=22", Page().url);
-        }
-
-        /// <summary>Another phone's request to the server the app talks to.</summary>
-        static void Post(string action, string form)
-        {
-            using (HttpClient http = new HttpClient())
-                http.PostAsync("http://" + AppManager.Instance.GameIP + action, new StringContent(form, Encoding.UTF8, "application/x-www-form-urlencoded")).Wait();
         }
     }
 }

@@ -15,11 +15,6 @@ namespace App.Tests
             Phone.Tap("UIViewMainTag.OnMeetingClickHandler");
         }
 
-        static T View<T>() where T : Component
-        {
-            return UnityEngine.Object.FindObjectsOfType<T>()[0];
-        }
-
         static string[] Titles()
         {
             return View<UIViewMyMeetingPanel>().ItemRoot.Cast<Transform>().Where(t => t.gameObject.activeSelf)

@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Text;
 using E;
 using UnityEngine;
@@ -119,13 +118,6 @@ namespace App.Tests
         {
             Dictionary<string, string> ids = AppConfig.Instance.ParseIni(Encoding.UTF8.GetBytes(ini));
             Assert.Equal(expected, string.Join(";", ids.Select(p => p.Key + "=" + p.Value)));
-        }
-
-        /// <summary>Another phone's request to the server the app talks to.</summary>
-        static void Post(string action, string form)
-        {
-            using (HttpClient http = new HttpClient())
-                http.PostAsync("http://" + AppManager.Instance.GameIP + action, new StringContent(form, Encoding.UTF8, "application/x-www-form-urlencoded")).Wait();
         }
     }
 }

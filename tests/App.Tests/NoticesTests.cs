@@ -14,21 +14,16 @@ namespace App.Tests
             Phone.Tap("UIViewUserInfo.OnMessageClickHandler");
         }
 
-        static int Rows()
-        {
-            return Object.FindObjectsOfType<UIViewMyMessageList>().Length;
-        }
-
         [Fact]
         public void ReceivedAndSentTabsListTheirNoticesAndATapOpensOne()
         {
-            Assert.Equal(20, Rows());
+            Assert.Equal(20, Rows<UIViewMyMessageList>());
             Assert.Equal("客户回访要求（第22号）", Phone.Label("UIViewMyMessageList.MessageTitle"));
             Phone.Pull("UIViewMyMessagePanel", "up");
-            Assert.Equal(22, Rows());
+            Assert.Equal(22, Rows<UIViewMyMessageList>());
 
             Phone.Tap("UIViewMyMessagePanel.OnClickHaveSend");
-            Assert.Equal(3, Rows());
+            Assert.Equal(3, Rows<UIViewMyMessageList>());
             Assert.Equal("团队通知3", Phone.Label("UIViewMyMessageList.MessageTitle"));
 
             Phone.Tap("UIViewMyMessageList.OnClickItemHandler", 1);
@@ -55,7 +50,7 @@ namespace App.Tests
             Assert.Equal("创建通知成功", Phone.Label("UIViewCommonTips.TipsLabel"));
             Phone.Tap("UIViewCommonTips.OnClickHandler");
             Assert.False(Phone.IsOpen("UIViewMyMessageSetInfoPanel"));
-            Assert.Equal(4, Rows());
+            Assert.Equal(4, Rows<UIViewMyMessageList>());
             Assert.Equal("月度例会", Phone.Label("UIViewMyMessageList.MessageTitle"));
         }
     }

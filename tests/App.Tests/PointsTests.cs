@@ -12,16 +12,6 @@ namespace App.Tests
             Phone.Tap("UIViewUpdateAppTips.OnClickESC");
         }
 
-        static int Rows<T>() where T : Component
-        {
-            return Object.FindObjectsOfType<T>().Length;
-        }
-
-        static T View<T>() where T : Component
-        {
-            return Object.FindObjectsOfType<T>()[0];
-        }
-
         [Fact]
         public void PointsShowTotalsTabsMoreDetailAndRules()
         {

@@ -15,11 +15,6 @@ namespace App.Tests
             Phone.Tap("UIViewMainTag.OnManageClickHandler");
         }
 
-        static T View<T>() where T : Component
-        {
-            return UnityEngine.Object.FindObjectsOfType<T>()[0];
-        }
-
         /// <summary>The accounts on the shown rows of a user list.</summary>
         static string[] Rows(Transform itemRoot)
         {
@@ -30,27 +25,6 @@ namespace App.Tests
         static string[] Tags(Transform itemRoot)
         {
             return itemRoot.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<UIViewItemTag>().tagText.text).ToArray();
-        }
-
-        /// <summary>Pages the open calendar to the month from today's and taps the day, then OK.</summary>
-        void PickDate(int year, int month, int day)
-        {
-            DateTime now = DateTime.Now;
-            for (int i = year; i != now.Year; i += Math.Sign(now.Year - year))
-                Phone.TapObject(year < now.Year ? "YearPageCtrl/Prev" : "YearPageCtrl/Next");
-            for (int i = month; i != now.Month; i += Math.Sign(now.Month - month))
-                Phone.TapObject(month < now.Month ? "MonthPageCtrl/Prev" : "MonthPageCtrl/Next");
-            Phone.TapObject(year + ":" + month + "/" + day + "/Btn");
-            Phone.TapObject("BtnOk");
-        }
-
-        /// <summary>Opens a pop list by its button and rolls row n to the centre, then ensure.</summary>
-        void Pick(string button, int n)
-        {
-            Phone.Tap(button);
-            UIViewPopList pop = View<UIViewPopList>();
-            pop.itemCenter.CenterOn(pop.ItemRoot.GetChild(n));
-            Phone.Tap("UIViewPopList.OnClickEnsure");
         }
 
         void OpenTags(int row)
