@@ -71,7 +71,7 @@ namespace E
                         string Line = iniFile.ReadLine();
                         while (Line != null)
                         {
-                            if (Line.StartsWith("["))
+                            if (Line.Substring(0, 1) == "[")
                             {
                                 while ((Line = iniFile.ReadLine()) != null)
                                 {

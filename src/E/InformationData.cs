@@ -9,7 +9,6 @@ namespace E
     [Serializable]
     public class InformationData : DataBase
     {
-        private IUserInfo _userInfo;
         private IntegralNumInfo _integralNumInfo = new IntegralNumInfo();
         private IntegralInfo _userIntegral;
         private List<IntegralInfo> _integralList = new List<IntegralInfo>();
@@ -79,7 +78,7 @@ namespace E
         /// </summary>
         public void SendGetMoreIntegralList(IIntegralType type, Action onBack)
         {
-            int id = _integralList.Count > 0 ? _integralList[_integralList.Count - 1].id : 0;
+            int id = _integralList[_integralList.Count - 1].id;
             HttpNetworkManager.Instance.SendGetIntegralList(id, (int)type, onBack);
         }
 
@@ -92,7 +91,7 @@ namespace E
         public void SendGetMoreOtherIntegralList(IIntegralType type, Action onBack)
         {
             List<OtherIntegraoInfo> list = GetOtherIntegralList(type);
-            int id = list.Count > 0 ? list[list.Count - 1].id : 0;
+            int id = list[list.Count - 1].id;
             HttpNetworkManager.Instance.SendGetOtherIntegralList(id, (int)type, onBack);
         }
 
@@ -167,8 +166,7 @@ namespace E
 
         public void UpdateUserDetails(PK_SC_GetUserDetails msg)
         {
-            _userInfo = msg.info;
-            Messenger<IUserInfo>.Broadcast("OnUpdateUserInformation", _userInfo);
+            Messenger<IUserInfo>.Broadcast("OnUpdateUserInformation", msg.info);
         }
 
         /// <summary>
@@ -184,7 +182,6 @@ namespace E
 
         public override void Clear()
         {
-            _userInfo = null;
             _integralNumInfo = new IntegralNumInfo();
             _userIntegral = null;
             _integralList.Clear();

@@ -30,12 +30,11 @@ namespace E
         }
 
         /// <summary>
-        /// Loads the image at url (a bare file name is looked up under AppManager.AssetIP) into
-        /// target, then calls onDone.
+        /// Loads the picture of that name from AppManager.AssetIP into target, then calls onDone.
         /// </summary>
-        public void RetrieveUIMaterial(string url, UITexture target, Callback onDone, object owner, bool flag)
+        public void RetrieveUIMaterial(string name, UITexture target, Callback onDone, object owner, bool flag)
         {
-            AppManager.Instance.StartCoroutine(Load(url.Contains("/") ? url : AppManager.Instance.AssetIP + url, target, onDone));
+            AppManager.Instance.StartCoroutine(Load(AppManager.Instance.AssetIP + name, target, onDone));
         }
 
         private IEnumerator Load(string url, UITexture target, Callback onDone)

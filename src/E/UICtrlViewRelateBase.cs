@@ -9,10 +9,6 @@ namespace E
     public class UICtrlViewRelateBase<TView> : UICtrlBase where TView : UIViewBase
     {
         protected TView _cachedView;
-        /// <summary>
-        /// Which open/close animation the screen asked for; the screens here show without animating.
-        /// </summary>
-        protected string _animInfo;
 
         public override bool Init()
         {
@@ -25,14 +21,15 @@ namespace E
             return true;
         }
 
+        /// <summary>
+        /// The open/close animation the screen asks for; screens show without animating.
+        /// </summary>
         protected void SetAnimInfoMsgDialog()
         {
-            _animInfo = "MsgDialog";
         }
 
         protected void SetAnimInfoHomePageChildPageNew()
         {
-            _animInfo = "HomePageChildPageNew";
         }
     }
 }

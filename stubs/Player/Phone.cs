@@ -26,9 +26,9 @@ namespace Player
             EngineLoop.RunUntilIdle();
         }
 
-        public void Type(string viewField, string text, int n = 0)
+        public void Type(string viewField, string text)
         {
-            ((UIInput)Field(viewField, n)).value = text;
+            ((UIInput)Field(viewField, 0)).value = text;
             EngineLoop.RunUntilIdle();
         }
 

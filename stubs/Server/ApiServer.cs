@@ -288,7 +288,7 @@ namespace Server
             return J(new
             {
                 protocolId = 4, list = Days(m, 7), listmoney = MoneyDays(m, 7),
-                imgurl = host + "index.png", url = host + "open.html?ref=" + m.account, wurl = host + "tuiguang_" + m.account + ".png",
+                imgurl = host + "index.png", url = host + "open.html?ref=" + m.account, wurl = "tuiguang_" + m.account + ".png",
                 useraccount = m.account, username = m.name, usertype = m.userType.ToString(), systemid = m.systemid,
                 no = new { latest.id, latest.title, latest.content },
                 aCount = Data.activities.Count(a => !Ended(a) && !m.joined.Contains(a.id))

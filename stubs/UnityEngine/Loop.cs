@@ -10,20 +10,11 @@ namespace UnityEngine
 {
     public class YieldInstruction { }
 
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
-        internal double until;
         internal bool done;
     }
 
@@ -31,14 +22,11 @@ namespace UnityEngine
     {
         static readonly List<Coroutine> routines = new List<Coroutine>();
 
-        public static int FrameCount { get; private set; }
-
         // True when no coroutine is unfinished and no WWW is in flight.
         public static bool Idle { get { return routines.Count == 0 && WWW.inFlight == 0; } }
 
         public static void Frame()
         {
-            FrameCount++;
             Time.BeginFrame();
             Input.BeginFrame();
             List<MonoBehaviour> live = Live();
@@ -105,7 +93,6 @@ namespace UnityEngine
         static bool Ready(Coroutine co)
         {
             object w = co.wait;
-            if (w is WaitForSeconds) return Time.realtimeSinceStartup >= co.until;
             if (w is WWW) return ((WWW)w).isDone;
             if (w is Coroutine) return ((Coroutine)w).done;
             return true;
@@ -129,7 +116,6 @@ namespace UnityEngine
                 object y = top.Current;
                 if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
                 co.wait = y;
-                if (y is WaitForSeconds) co.until = Time.realtimeSinceStartup + ((WaitForSeconds)y).seconds;
                 return;
             }
         }
@@ -167,10 +153,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Home = 278, End, Menu = 319,
-        Mouse0 = 323, Mouse1, Mouse2
+        None = 0, Escape = 27
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's platform services: Application, Debug, PlayerPrefs, SystemInfo, Screen, Handheld, the Android bridge.
+// Stand-in for Unity's platform services: Application, Debug, PlayerPrefs, SystemInfo, Screen, the Android bridge.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,7 +53,6 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { Write("", message); }
-        public static void LogWarning(object message) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
         public static void LogException(Exception exception) { Write("Exception: ", exception); }
     }
@@ -101,15 +100,8 @@ namespace UnityEngine
         public static int height { get { return 1280; } }
     }
 
-    public static class Handheld
-    {
-        public static void Vibrate() { Debug.Log("Handheld.Vibrate"); }
-        public static void StartActivityIndicator() { Debug.Log("Handheld.StartActivityIndicator"); }
-        public static void StopActivityIndicator() { Debug.Log("Handheld.StopActivityIndicator"); }
-    }
-
     // No Android here: every call is logged and gives a default (an AndroidJavaObject where one is asked for).
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         protected readonly string className;
 
@@ -132,8 +124,6 @@ namespace UnityEngine
 
         public T GetStatic<T>(string fieldName) { Debug.Log(Describe("GetStatic", fieldName, null)); return Default<T>(); }
         public void Call(string methodName, params object[] args) { Debug.Log(Describe("Call", methodName, args)); }
-        public T Call<T>(string methodName, params object[] args) { Debug.Log(Describe("Call", methodName, args)); return Default<T>(); }
-        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

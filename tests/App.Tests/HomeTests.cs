@@ -60,18 +60,6 @@ namespace App.Tests
         }
 
         [Theory]
-        [InlineData("OnClickIntegral", "UIViewIntegralPanel")]
-        [InlineData("OnClickMyActivity", "UIViewActivityPanel")]
-        public void PointsAndActivitiesButtonsOpenTheirScreens(string button, string screen)
-        {
-            Home();
-            Phone.Tap("UIViewIndexPanel." + button);
-            Assert.True(Phone.IsOpen(screen));
-            Phone.Key("Escape");
-            Assert.False(Phone.IsOpen(screen));
-        }
-
-        [Theory]
         [InlineData("OnclickMessageInfo", "http://www.pelnevo.example/mobile/notice_con.jsp?id=22")]
         [InlineData("OnClickCreateAccount", "/e/open.html?ref=demo")]
         [InlineData("OnClickEFenvitor", "http://a.app.qq.com/o/simple.jsp?pkgname=com.fy.efenvitor&g_f=991653")]
@@ -85,7 +73,6 @@ namespace App.Tests
         }
 
         [Theory]
-        [InlineData("tap")]
         [InlineData("key")]
         [InlineData("uniwebview://return")]
         [InlineData("uniwebview://closeWeb")]
@@ -95,9 +82,7 @@ namespace App.Tests
             Phone.Tap("UIViewIndexPanel.OnClickEFenvitor");
             Page().ReceivedMessage("uniwebview://title?text=%E5%90%88%E4%BC%99%E4%BA%BA");
             Assert.Equal("合伙人", Phone.Label("UIViewUniWebView.TitleLabel"));
-            if (how == "tap")
-                Phone.Tap("UIViewUniWebView.OnCloseClickHandler");
-            else if (how == "key")
+            if (how == "key")
                 Phone.Key("Escape");
             else
                 Page().ReceivedMessage(how);

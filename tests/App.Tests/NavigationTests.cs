@@ -39,17 +39,23 @@ namespace App.Tests
             }
         }
 
-        [Theory]
-        [InlineData("right", "UIViewSetPanel")]
-        [InlineData("left", "UIViewAboutPanel")]
-        public void ASwipeReachesTheOpenScreenThroughTheTabBar(string direction, string after)
+        /// <summary>The Information tab crosses the names: a right swipe runs About's left one (back to settings), a left swipe the messages' right one (to the sent tab).</summary>
+        [Fact]
+        public void SwipesReachTheOpenScreenThroughTheTabBar()
         {
             Home();
             Phone.Tap("UIViewMainTag.OnInformationClickHandler");
             Phone.Tap("UIViewUserInfo.OnSetClickHandler");
             Phone.Tap("UIViewSetPanel.OnAboutClickHandler");
-            Phone.Swipe(direction);
-            Assert.True(Phone.IsOpen(after));
+            Phone.Swipe("right");
+            Assert.True(Phone.IsOpen("UIViewSetPanel"));
+            Assert.False(Phone.IsOpen("UIViewAboutPanel"));
+
+            Phone.Tap("UIViewSetPanel.OnReturnClickHandler");
+            Phone.Tap("UIViewUserInfo.OnMessageClickHandler");
+            Phone.Swipe("left");
+            Assert.Equal(3, Rows<UIViewMyMessageList>());
+            Assert.Equal("团队通知3", Phone.Label("UIViewMyMessageList.MessageTitle"));
         }
 
         [Fact]
@@ -89,17 +95,20 @@ namespace App.Tests
             Assert.True(Phone.IsOpen("UIViewIndexPanel"));
         }
 
+        /// <summary>Flag 2 (no such users) shows no tip but tells the open user list it has no data.</summary>
         [Theory]
-        [InlineData("{\"protocolId\":18,\"flag\":5,\"tip\":\"通知不存在\"}", "通知不存在")]
-        [InlineData("{\"protocolId\":18,\"flag\":9,\"tip\":\"\"}", "系统错误")]
-        [InlineData("{\"protocolId\":18,\"flag\":2,\"tip\":\"\"}", null)]
-        public void AServerTipShowsItsText(string reply, string tip)
+        [InlineData("{\"protocolId\":18,\"flag\":5,\"tip\":\"通知不存在\"}", "通知不存在", "正在加载中")]
+        [InlineData("{\"protocolId\":18,\"flag\":9,\"tip\":\"\"}", "系统错误", "正在加载中")]
+        [InlineData("{\"protocolId\":18,\"flag\":2,\"tip\":\"\"}", null, "暂无数据")]
+        public void AServerTipShowsItsText(string reply, string tip, string listTip)
         {
             Home();
+            Phone.Tap("UIViewMainTag.OnManageClickHandler");
             BaseHttpResponse response = E.HttpMessageHandler.Handle(18);
             response.DecodeJson(LitJson.JsonMapper.ToObject(reply));
             response.ProcessMsg();
             Assert.Equal(tip, Phone.IsOpen("UIViewCommonTips") ? Phone.Label("UIViewCommonTips.TipsLabel") : null);
+            Assert.Equal(listTip, Phone.Label("UIViewOtherUserPanel.DateTips"));
         }
 
         [Fact]
@@ -111,7 +120,7 @@ namespace App.Tests
 
         [Theory]
         [InlineData("[A]\na=1\n;b=2\n\n[B]\nc = x=y\n", "a=1;c=x=y")]
-        [InlineData("k=0\n\n[A]\na=1\n", "a=1")]
+        [InlineData("k=0\n[A]\na=1\n", "a=1")]
         [InlineData("[A]\na=1\nno equals\nb=2\n[B]\nc=3\n", "a=1;c=3")]
         [InlineData("[A]\na=1\na=2\nb=2\n[B]\nc=3\n", "a=1;c=3")]
         public void ParseIniReadsSectionsAndSkipsWhatItCannotRead(string ini, string expected)

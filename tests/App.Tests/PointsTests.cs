@@ -45,7 +45,7 @@ namespace App.Tests
             Phone.Tap("UIViewIntegralPanel.OnIntegralRuleClickHandler");
             Assert.True(Phone.IsOpen("UIViewIntegralRulePanel"));
             Phone.Tap("UIViewIntegralRulePanel.OnReturnClickHandler");
-            Phone.Tap("UIViewIntegralPanel.OnReturnClickHandler");
+            Phone.Key("Escape");
             Assert.False(Phone.IsOpen("UIViewIntegralPanel"));
         }
 
@@ -69,6 +69,8 @@ namespace App.Tests
 
             Phone.Pull("UIViewActivityPanel", "up");
             Assert.Equal(22, Rows<UIViewItemActivity>());
+            Phone.Key("Escape");
+            Assert.False(Phone.IsOpen("UIViewActivityPanel"));
         }
 
         /// <summary>Rows 0, 4, 6 are activities 1 (50 points), 5 (2000 points) and 7 (full); I have 969 points.</summary>

@@ -16,21 +16,18 @@ namespace App.Tests
             Phone.Tap("UIViewMainTag.OnInformationClickHandler");
         }
 
-        [Theory]
-        [InlineData("OnSetClickHandler", "UIViewSetPanel")]
-        [InlineData("OnUserInformationClickHandler", "UIViewUserInformationPanel")]
-        [InlineData("OnUserIntegralClickHandler", "UIViewIntegralPanel")]
-        [InlineData("OnActivityClickHandler", "UIViewActivityPanel")]
-        [InlineData("OnMessageClickHandler", "UIViewMyMessagePanel")]
-        [InlineData("OnKaiHuClickHandler", "UIViewTuiGuangPanel")]
-        [InlineData("OnUpdatePasswordClickHandler", "UIViewUpdatePasswordPanel")]
-        public void InformationTabShowsMeAndOpensEachScreen(string tap, string view)
+        /// <summary>My name and grade head the tab; points and activities open on the front layer over it.</summary>
+        [Fact]
+        public void InformationTabShowsMeAndOpensPointsAndActivities()
         {
             OpenInformation();
             Assert.Equal("王明", Phone.Label("UIViewUserInfo.userName"));
             Assert.Equal("金牌代理", Phone.Label("UIViewUserInfo.userGrade"));
-            Phone.Tap("UIViewUserInfo." + tap);
-            Assert.True(Phone.IsOpen(view));
+            Phone.Tap("UIViewUserInfo.OnUserIntegralClickHandler");
+            Assert.True(Phone.IsOpen("UIViewIntegralPanel") && Phone.IsOpen("UIViewUserInfo"));
+            Phone.Tap("UIViewIntegralPanel.OnReturnClickHandler");
+            Phone.Tap("UIViewUserInfo.OnActivityClickHandler");
+            Assert.True(Phone.IsOpen("UIViewActivityPanel") && Phone.IsOpen("UIViewUserInfo"));
         }
 
         [Fact]

@@ -62,12 +62,14 @@ namespace App.Tests
             Phone.Tap("UIViewSearchUserDetailsPanel.OnEndTimeClickHandler");
             PickDate(2024, 6, 30);
             Pick("UIViewSearchUserDetailsPanel.OnReviewedClick", 1);
+            Pick("UIViewSearchUserDetailsPanel.OnUserGradeClick", 1);
             Assert.False(Phone.IsOpen("UIViewCalendarPanel") || Phone.IsOpen("UIViewPopList"));
-            Assert.Equal(new[] { "2024-01-01", "2024-06-30", "已审核" },
-                new[] { "startTimeLabel", "endTimeLabel", "Reviewed" }.Select(f => Phone.Label("UIViewSearchUserDetailsPanel." + f)));
+            Assert.Equal(new[] { "2024-01-01", "2024-06-30", "已审核", "二级经纪商" },
+                new[] { "startTimeLabel", "endTimeLabel", "Reviewed", "UserGrade" }.Select(f => Phone.Label("UIViewSearchUserDetailsPanel." + f)));
             Phone.Tap("UIViewSearchUserDetailsPanel.OnChaXunClickHandler");
-            Assert.Equal(new[] { "6", "5", "1" }, new[] { "MyUserNum", "oneGradeNum", "twoGradeNum" }.Select(f => Phone.Label("UIViewSearchDetailsResultPanel." + f)));
-            Assert.Equal(new[] { "u101", "u102", "u103", "u105", "u106", "u115" }, Rows(View<UIViewSearchDetailsResultPanel>().ItemRoot));
+            // Of the six reviewed users of those dates (u101, u102, u103, u105, u106, u115), grade row 1 (ut 1) keeps u101 and u103.
+            Assert.Equal(new[] { "2", "2", "0" }, new[] { "MyUserNum", "oneGradeNum", "twoGradeNum" }.Select(f => Phone.Label("UIViewSearchDetailsResultPanel." + f)));
+            Assert.Equal(new[] { "u101", "u103" }, Rows(View<UIViewSearchDetailsResultPanel>().ItemRoot));
         }
 
         [Fact]

@@ -62,7 +62,6 @@ public static class Messenger
 public static class Messenger<T>
 {
     public static void AddListener(string eventType, Callback<T> handler) { MessengerInternal.AddListener(eventType, handler); }
-    public static void RemoveListener(string eventType, Callback<T> handler) { MessengerInternal.RemoveListener(eventType, handler); }
 
     public static void Broadcast(string eventType, T arg1, MessengerMode mode = MessengerMode.DontRequireListener)
     {
@@ -74,7 +73,6 @@ public static class Messenger<T>
 public static class Messenger<T, U>
 {
     public static void AddListener(string eventType, Callback<T, U> handler) { MessengerInternal.AddListener(eventType, handler); }
-    public static void RemoveListener(string eventType, Callback<T, U> handler) { MessengerInternal.RemoveListener(eventType, handler); }
 
     public static void Broadcast(string eventType, T arg1, U arg2, MessengerMode mode = MessengerMode.DontRequireListener)
     {
@@ -86,7 +84,6 @@ public static class Messenger<T, U>
 public static class Messenger<T, U, V>
 {
     public static void AddListener(string eventType, Callback<T, U, V> handler) { MessengerInternal.AddListener(eventType, handler); }
-    public static void RemoveListener(string eventType, Callback<T, U, V> handler) { MessengerInternal.RemoveListener(eventType, handler); }
 
     public static void Broadcast(string eventType, T arg1, U arg2, V arg3, MessengerMode mode = MessengerMode.DontRequireListener)
     {
