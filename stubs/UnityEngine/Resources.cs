@@ -58,15 +58,11 @@ namespace UnityEngine
         static Dictionary<string, Type> types;
         static string[] layout;
 
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
-        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-        public static Object Load(string path, Type type)
+        public static Object Load(string path)
         {
-            if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D(2, 2) { name = path };
             GameObject prefab;
             if (!prefabs.TryGetValue(path, out prefab) || prefab == null) prefabs[path] = prefab = Build(path);
-            if (prefab == null || type.IsInstanceOfType(prefab)) return prefab;
-            return typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : null;
+            return prefab;
         }
 
         internal static void Clear() { prefabs.Clear(); }
