@@ -193,7 +193,7 @@ namespace E
         /// 发送用户搜索详细请求
         /// </summary>
         public void SendSearchUserDetails(string UserAccount, string UserName, string UserPhone, string startTime, string endTime,
-            int otherusernum, int Reviewed, int Signed, int UserGrade)
+            int otherusernum, int Reviewed, int Signed, int UserGrade, Action action = null)
         {
             IUserType tpye = IUserType.OtherUserResult;
             List<IUserInfo> list = GetOtherUserList(tpye);
@@ -201,7 +201,7 @@ namespace E
             // clean list. The request asks for offset 0 and page size 20 with t = 2.
             list.Clear();
             HttpNetworkManager.Instance.SendGetMyOtherUserList(UserAccount, UserName, UserPhone, startTime, endTime,
-            otherusernum, Reviewed, Signed, UserGrade, 0, 20, 2, null);
+            otherusernum, Reviewed, Signed, UserGrade, 0, 20, 2, action);
         }
 
         /// <summary>

@@ -65,6 +65,7 @@ namespace E
         public void StopRefreshLoad()
         {
             _cachedView.ScrollView.CallBackAfterRecvRefreshData();
+            UpdateHasMore();
         }
         /// <summary>
         /// 停止加载状态UI显示.

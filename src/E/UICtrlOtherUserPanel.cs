@@ -98,6 +98,7 @@ namespace E
 
                 pos += Vector3.down * item.Height;
             }
+            UpdateHasMore();
         }
 
         public void UpdateUnUserTips()

@@ -130,8 +130,8 @@ public class UICtrlSearchDetailsResultPanel : UICtrlViewRelateBase<UIViewSearchD
 
     public void DragRefresh()
     {
-        AppManager.Instance.ManageData.SendGetMyOtherUser(StopLoad);
-        // Pull-to-refresh sends the request for the user's own user list, not the search query.
+        ManageManager m = ManageManager.Instance;
+        AppManager.Instance.ManageData.SendSearchUserDetails(m.UserAccount, m.UserName, m.UserPhone, m.startTime, m.endTime, m.otherUserNum, m.Reviewed, m.Signed, m.UserGrade, StopLoad);
         _cachedView.ScrollView.DragToRefresh.DragToRefresh("查询结果");
     }
     

@@ -201,6 +201,12 @@ namespace Server
             return page;
         }
 
+        /// <summary>The reply, followed by the common message with flag 2 (no data) when a main list's first page is empty.</summary>
+        static string NoData(bool empty, string reply)
+        {
+            return empty ? "[" + reply + "," + J(new { protocolId = 18, flag = 2, tip = "暂无数据" }) + "]" : reply;
+        }
+
         static bool InDates(string date, string begin, string end)
         {
             string day = date.Length > 10 ? date.Substring(0, 10) : date;
@@ -322,12 +328,12 @@ namespace Server
             }).ToList();
             bool more;
             List<User> page = Page(list, I(f, "id"), I(f, "num"), u => u.id, out more);
-            return J(new
+            return NoData(page.Count == 0 && I(f, "id") == 0 && I(f, "t") != 2, J(new
             {
                 protocolId = 6, list = page.Select(u => UserJson(u, pool)).ToList(), hasmore = more, upordown = I(f, "id") == 0,
                 allnum = list.Count, levelone = list.Count(u => u.comAcc == m.account), leveltwo = list.Count(u => u.comAcc != m.account),
                 t = I(f, "t")
-            });
+            }));
         }
 
         /// <summary>
@@ -353,7 +359,7 @@ namespace Server
             }
             bool more;
             List<Commission> page = Page(recs, I(f, "id"), I(f, "num"), c => c.id, out more);
-            return J(new
+            return NoData(page.Count == 0 && I(f, "id") == 0 && I(f, "ct") != 2, J(new
             {
                 protocolId = 5, hasmore = more, upordown = I(f, "id") == 0, count = recs.Count,
                 allMoney = recs.Sum(c => c.bro).ToString("0.00"), ct = I(f, "ct"),
@@ -366,7 +372,7 @@ namespace Server
                         c.time, c.endTime, c.broUserName, bro = c.bro.ToString("0.00")
                     };
                 }).ToList()
-            });
+            }));
         }
 
         /// <summary>alltag (";"-joined, at most 8) becomes the tags of my user ua; flag 1 saved, 0 not.</summary>

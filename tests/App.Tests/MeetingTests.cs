@@ -44,6 +44,8 @@ namespace App.Tests
             Assert.False(View<UIViewMyMeetingPanel>().ScrollView.CanDragToGetMore);
             Phone.Pull("UIViewMyMeetingPanel", "down");
             Assert.Equal(20, Titles().Length);
+            Phone.Pull("UIViewMyMeetingPanel", "up");
+            Assert.Equal(22, Titles().Length);
         }
 
         [Fact]

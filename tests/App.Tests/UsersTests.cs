@@ -51,6 +51,21 @@ namespace App.Tests
             Assert.False(View<UIViewOtherUserPanel>().ScrollView.CanDragToGetMore);
             Phone.Pull("UIViewOtherUserPanel", "down");
             Assert.Equal(20, Rows(rows).Length);
+            Phone.Pull("UIViewOtherUserPanel", "up");
+            Assert.Equal(24, Rows(rows).Length);
+        }
+
+        [Fact]
+        public void AMemberWithNoUsersOrCommissionsSeesNoData()
+        {
+            Phone.Tap("UIViewMainTag.OnInformationClickHandler");
+            Phone.Tap("UIViewUserInfo.OnSetClickHandler");
+            Phone.Tap("UIViewSetPanel.OnOutLoginClickHandler");
+            Login("1008", "hehuo");
+            Phone.Tap("UIViewMainTag.OnManageClickHandler");
+            Assert.Equal("暂无数据", Phone.Label("UIViewOtherUserPanel.DateTips"));
+            Phone.Tap("UIViewMainTag.OnCommisionClickHandler");
+            Assert.Equal("暂无数据", Phone.Label("UIViewCommissionPanel.DateTips"));
         }
 
         [Fact]
@@ -87,6 +102,8 @@ namespace App.Tests
             Assert.Equal(20, Rows(rows).Length);
             Phone.Pull("UIViewSearchDetailsResultPanel", "up");
             Assert.Equal(Enumerable.Range(101, 24).Select(i => "u" + i), Rows(rows));
+            Phone.Pull("UIViewSearchDetailsResultPanel", "down");
+            Assert.Equal(20, Rows(rows).Length);
         }
 
         [Fact]
