@@ -42,24 +42,37 @@ namespace E
             return HandToTop(ctrl => ctrl.AndroidReturnEvent());
         }
 
+        /// <summary>
+        /// The names are crossed as the tab managers route them: a right swipe goes back.
+        /// </summary>
         public bool SwipeLeftEvent()
-        {
-            return HandToTop(ctrl => ctrl.SwipeLeftEvent());
-        }
-
-        public bool SwipeRightEvent()
         {
             return HandToTop(ctrl => ctrl.SwipeRightEvent());
         }
 
+        public bool SwipeRightEvent()
+        {
+            return HandToTop(ctrl => ctrl.SwipeLeftEvent());
+        }
+
         /// <summary>
-        /// Gives the event to the last opened front screen still open; false when none is.
+        /// Closes every open front screen: a session ends.
+        /// </summary>
+        public void CloseAll()
+        {
+            foreach (UICtrlBase ctrl in _opened.ToArray()) CloseUI(ctrl);
+        }
+
+        /// <summary>
+        /// Gives the event to the last opened front screen that is shown (not hidden with its tab);
+        /// false when none is.
         /// </summary>
         private bool HandToTop(Action<UICtrlBase> handle)
         {
             _opened.RemoveAll(ctrl => !ctrl.IsOpen);
-            if (_opened.Count == 0) return false;
-            handle(_opened[_opened.Count - 1]);
+            UICtrlBase top = _opened.FindLast(ctrl => ctrl.UITrans.gameObject.activeInHierarchy);
+            if (top == null) return false;
+            handle(top);
             return true;
         }
     }

@@ -176,6 +176,7 @@ namespace E
         public void UpdateOutLogin()
         {
             GUIManager.Instance.CloseUI<UICtrlMainTag>(false);
+            GUIFrontUIManager.Instance.CloseAll();
             GUIFrontUIManager.Instance.OpenUI<UICtrlLogin>(null, false);
         }
         #endregion

@@ -69,6 +69,32 @@ namespace App.Tests
             Assert.False(Phone.IsOpen("UIViewSetPanel"));
         }
 
+        /// <summary>The front layer crosses the names as the tabs do: a right swipe goes back, a left one does not.</summary>
+        [Fact]
+        public void ARightSwipeGoesBackOnAFrontScreen()
+        {
+            Home();
+            Phone.Tap("UIViewMainTag.OnManageClickHandler");
+            Phone.Tap("UIViewOtherUserPanel.OnSearchClickHandler");
+            Phone.Swipe("left");
+            Assert.True(Phone.IsOpen("UIViewSearchUserDetailsPanel"));
+            Phone.Swipe("right");
+            Assert.False(Phone.IsOpen("UIViewSearchUserDetailsPanel"));
+        }
+
+        [Fact]
+        public void BackKeySkipsAFrontScreenHiddenWithItsTab()
+        {
+            Home();
+            Phone.Tap("UIViewMainTag.OnManageClickHandler");
+            Phone.Tap("UIViewItemOtherUserList.OnClickItemHandler", 2);
+            Phone.Tap("UIViewMainTag.OnInformationClickHandler");
+            Phone.Tap("UIViewUserInfo.OnSetClickHandler");
+            Phone.Key("Escape");
+            Assert.False(Phone.IsOpen("UIViewSetPanel"));
+            Assert.True(GUIManager.Instance.GetUI<UICtrlUserDetailsPanel>().IsOpen);
+        }
+
         [Fact]
         public void UpdatePromptShowsTheServerTextAndOkOpensItsUrl()
         {
@@ -93,6 +119,27 @@ namespace App.Tests
             Assert.False(Phone.IsOpen("UIViewMainTag") || Phone.IsOpen("UIViewMeetingManager"));
             Login();
             Assert.True(Phone.IsOpen("UIViewIndexPanel"));
+        }
+
+        /// <summary>The forced re-login and the log out both close the last member's screens, a user's details on Manage among them.</summary>
+        [Fact]
+        public void ReLoginAndLogOutLeaveNoScreenOfTheLastMember()
+        {
+            Home();
+            Phone.Tap("UIViewMainTag.OnManageClickHandler");
+            Phone.Tap("UIViewItemOtherUserList.OnClickItemHandler", 2);
+            Post("login.action", "uid=other-phone&systemid=5888&username=demo&password=123456");
+            Phone.Pull("UIViewOtherUserPanel", "down");
+            Phone.Tap("UIViewCommonTips.OnClickHandler");
+            Assert.False(GUIManager.Instance.GetUI<UICtrlUserDetailsPanel>().IsOpen);
+            Login("5888", "demo2");
+            Phone.Tap("UIViewMainTag.OnManageClickHandler");
+            Phone.Tap("UIViewItemOtherUserList.OnClickItemHandler");
+            Phone.Tap("UIViewMainTag.OnInformationClickHandler");
+            Phone.Tap("UIViewUserInfo.OnSetClickHandler");
+            Phone.Tap("UIViewSetPanel.OnOutLoginClickHandler");
+            Assert.True(Phone.IsOpen("UIViewLogin"));
+            Assert.False(GUIManager.Instance.GetUI<UICtrlUserDetailsPanel>().IsOpen);
         }
 
         /// <summary>Flag 2 (no such users) shows no tip but tells the open user list it has no data.</summary>
