@@ -1,8 +1,7 @@
 using E;
 
 /// <summary>
-/// Inspector bindings for the detail screen. activityRule is never written by the controller, and
-/// the join button's enabled state comes from IsJoin.
+/// Inspector bindings for the detail screen. The join button's enabled state comes from IsJoin.
 /// </summary>
 public class UIViewActivityDetailPanel : UIViewBase
 {

@@ -484,6 +484,13 @@ public class HttpNetworkManager : MonoBehaviour
         this.SendHttpRequest(pkmesg);
     }
 
+    //意见反馈
+    public void SendProposal(string advice)
+    {
+        PK_CS_Proposal pkmesg = new PK_CS_Proposal();
+        pkmesg.advice = advice;
+        this.SendHttpRequest(pkmesg);
+    }
 
     //获取会议列表
     public void SendGetMeetingList( int id, int num,Action action=null)

@@ -118,6 +118,11 @@ namespace E
         {
             HttpNetworkManager.Instance.SendUpdatePassword(userId, oldPass, newPass1, newPass2);
         }
+
+        public void SendProposal(string advice)
+        {
+            HttpNetworkManager.Instance.SendProposal(advice);
+        }
         #endregion
 
         #region 更新UI数据

@@ -384,6 +384,8 @@ namespace E
             {
                 text = "删除成功";
                 _myTags = msg.MyTags;
+                _otherUser.tags.Remove(DeleteTag);
+                Messenger.Broadcast("UpdateUserTagsPanel");
                 Messenger.Broadcast("UpdateDeleteMyTags");
             }
             else

@@ -78,6 +78,7 @@ namespace E
             _cachedView.endTime.text = AppManager.Instance.ActivityData.ActivityInfo.endTime;
             _cachedView.publishTime.text = AppManager.Instance.ActivityData.ActivityInfo.publishTime;
             _cachedView.myIntegral.text = AppManager.Instance.ActivityData.CurScore.ToString();
+            _cachedView.activityRule.text = AppManager.Instance.ActivityData.ActivityInfo.activityRule;
 
 
             if (AppManager.Instance.ActivityData.IsJoin == false)
@@ -125,7 +126,7 @@ namespace E
 
         /// <summary>
         /// Blanks every label before closing so that a later Open does not briefly show the last
-        /// promotion's text. activityRule is not cleared here.
+        /// promotion's text.
         /// </summary>
         public void OnClickReturnHandler()
         {
@@ -139,6 +140,7 @@ namespace E
             _cachedView.endTime.text = string.Empty;
             _cachedView.publishTime.text = string.Empty;
             _cachedView.myIntegral.text = string.Empty;
+            _cachedView.activityRule.text = string.Empty;
 
             GUIFrontUIManager.Instance.CloseUI<UICtrlActivityDetailPanel>(false);
         }

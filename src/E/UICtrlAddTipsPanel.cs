@@ -44,6 +44,7 @@ namespace E
                 return false;
             }
             AppManager.Instance.ManageData.IsAddTagsPanel = true;
+            _cachedView.deleteLabel.text = "编辑标签";
             // The current tags are drawn right away, then redrawn when the request's reply
             // broadcasts UpdateTagsPanel.
             AppManager.Instance.ManageData.SendGetMyTags();

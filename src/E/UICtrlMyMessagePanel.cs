@@ -56,6 +56,7 @@ namespace E
             // The tab handler already clears the list and sends its own request.
             if (MessageManager.Instance.IsSendMessage)
             {
+                MessageManager.Instance.IsSendMessage = false;
                 OnClickHaveSendHandler();
             }
             else

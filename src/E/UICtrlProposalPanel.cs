@@ -40,9 +40,6 @@ namespace E
             }
             // Clears the draft on each open.
             _cachedView.submit.value = string.Empty;
-            // While open, the tips dialog's confirm button leads back to settings; Close clears it
-            // so other screens do not inherit it.
-            UITipsManager.Instance.OnSureClick = OnReturnClickHandler;
             return true;
         }
 
@@ -82,12 +79,20 @@ namespace E
         /// </summary>
         public void OnSubmitClickHandler()
         {
-            // Empty input does nothing. Non-empty input shows a success tip and clears the field;
-            // the text is not passed anywhere in this method.
+            // Empty input asks for a text. Non-empty input is sent, shows a success tip and clears the
+            // field.
             if (!string.IsNullOrEmpty(_cachedView.submit.value))
             {
+                AppManager.Instance.InformationData.SendProposal(_cachedView.submit.value);
+                // The tip's confirm button leads back to settings; Close clears it so other screens
+                // do not inherit it.
+                UITipsManager.Instance.OnSureClick = OnReturnClickHandler;
                 UITipsManager.Instance.ShowMsg("发送成功");
                 _cachedView.submit.value = string.Empty;
+            }
+            else
+            {
+                UITipsManager.Instance.ShowMsg("请输入您的宝贵意见");
             }
         }
         public override void AndroidReturnEvent()

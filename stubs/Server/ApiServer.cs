@@ -143,6 +143,7 @@ namespace Server
                 case "ui.action": return J(new { protocolId = 7, ru = UserJson(m, Downline(m)) });
                 case "udd.action": return UpdateContact(m, f);
                 case "cp.action": return UpdatePassword(m, f);
+                case "fb.action": m.feedback.Add(U(f, "advice")); return "[]";
                 case "gcl.action": return J(new { protocolId = 20, list = m.contacts.Select(c => new { c.userName, c.userAccount }).ToList() });
                 case "exit.action":
                     _sessions.Remove(S(f, "uid"));

@@ -40,6 +40,7 @@ namespace Server
         public List<Other> reward = new List<Other>();
         public List<ChartDay> chart = new List<ChartDay>();
         public List<int> joined = new List<int>();
+        public List<string> feedback = new List<string>();
     }
 
     public class Contact

@@ -52,6 +52,11 @@ namespace App.Tests
             Assert.False(Phone.IsOpen("UIViewMyMessageSetInfoPanel"));
             Assert.Equal(4, Rows<UIViewMyMessageList>());
             Assert.Equal("月度例会", Phone.Label("UIViewMyMessageList.MessageTitle"));
+
+            // Only that OK opens the sent tab; the next open starts on the received one.
+            Phone.Tap("UIViewMyMessagePanel.OnReturnClickHandler");
+            Phone.Tap("UIViewUserInfo.OnMessageClickHandler");
+            Assert.Equal("客户回访要求（第22号）", Phone.Label("UIViewMyMessageList.MessageTitle"));
         }
     }
 }

@@ -83,6 +83,7 @@ namespace App.Tests
             Phone.Tap("UIViewIndexPanel.OnClickMyActivity");
             Phone.Tap("UIViewItemActivity.OnClickItem", row);
             Assert.Equal("969", Phone.Label("UIViewActivityDetailPanel.myIntegral"));
+            Assert.Equal("活动规则：每人限报一次，报名扣除所需积分。", Phone.Label("UIViewActivityDetailPanel.activityRule"));
             Assert.Equal("立即参与", Phone.Label("UIViewActivityDetailPanel.isJoinlabel"));
             Assert.True(View<UIViewActivityDetailPanel>().isJoinButton.isEnabled);
 

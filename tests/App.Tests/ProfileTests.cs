@@ -140,8 +140,14 @@ namespace App.Tests
             Assert.True(Phone.IsOpen("UIViewSetPanel"));
 
             Phone.Tap("UIViewSetPanel.OnProposalPanel");
-            Phone.Type("UIViewProposalPanel.submit", "请增加导出功能");
             Phone.Tap("UIViewProposalPanel.OnSubmitClickHandler");
+            Assert.Equal("请输入您的宝贵意见", Phone.Label("UIViewCommonTips.TipsLabel"));
+            Phone.Tap("UIViewCommonTips.OnClickHandler");
+            Assert.True(Phone.IsOpen("UIViewProposalPanel"));
+            Phone.Type("UIViewProposalPanel.submit", "请增加导出功能");
+            Debug.History.Clear();
+            Phone.Tap("UIViewProposalPanel.OnSubmitClickHandler");
+            Assert.Contains(Debug.History, l => l.EndsWith("/fb.action"));
             Assert.Equal("发送成功", Phone.Label("UIViewCommonTips.TipsLabel"));
             Phone.Tap("UIViewCommonTips.OnClickHandler");
             Assert.False(Phone.IsOpen("UIViewProposalPanel"));

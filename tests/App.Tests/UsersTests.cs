@@ -136,12 +136,15 @@ namespace App.Tests
         public void ReturnAndBackLeaveTheTagScreen(bool back)
         {
             OpenTags(0);
+            Phone.Tap("UIViewAddTipsPanel.OnClickDeleteTags");
             if (back)
                 Phone.Key("Escape");
             else
                 Phone.Tap("UIViewAddTipsPanel.OnClickReturn");
             Assert.False(Phone.IsOpen("UIViewAddTipsPanel"));
             Assert.True(Phone.IsOpen("UIViewUserDetailsPanel"));
+            Phone.Tap("UIViewUserDetailsPanel.OnClickAddTip");
+            Assert.Equal("编辑标签", Phone.Label("UIViewAddTipsPanel.deleteLabel"));
         }
 
         [Theory]
@@ -158,11 +161,12 @@ namespace App.Tests
         [Fact]
         public void DeletingAMyTagTakesItOffTheList()
         {
-            OpenTags(0);
+            OpenTags(1);
             Phone.Tap("UIViewAddTipsPanel.OnClickDeleteTags");
             Phone.Tap("UIViewItemTag.OnClickDelete", 1);
             Assert.Equal("删除成功", Phone.Label("UIViewCommonTips.TipsLabel"));
-            Assert.Equal(new[] { "重要客户", "待回访", "新开户" }, Tags(View<UIViewAddTipsPanel>().ItemRoot));
+            Assert.Equal(new[] { "高净值", "待回访", "新开户" }, Tags(View<UIViewAddTipsPanel>().ItemRoot));
+            Assert.Empty(Tags(View<UIViewUserDetailsPanel>().ItemRoot));
         }
     }
 }
