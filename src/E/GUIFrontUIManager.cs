@@ -56,14 +56,6 @@ namespace E
         }
 
         /// <summary>
-        /// Closes every open front screen: a session ends.
-        /// </summary>
-        public void CloseAll()
-        {
-            foreach (UICtrlBase ctrl in _opened.ToArray()) CloseUI(ctrl);
-        }
-
-        /// <summary>
         /// Gives the event to the last opened front screen that is shown (not hidden with its tab);
         /// false when none is.
         /// </summary>

@@ -79,6 +79,17 @@ namespace E
             ctrl.Close(ignoreAnim);
         }
 
+        /// <summary>
+        /// Closes every open screen of both layers: a session ends.
+        /// </summary>
+        public void CloseAll()
+        {
+            foreach (UICtrlBase ctrl in new List<UICtrlBase>(_ctrls.Values))
+            {
+                if (ctrl.IsOpen) ctrl.Close(false);
+            }
+        }
+
         protected virtual void Opened(UICtrlBase ctrl)
         {
         }

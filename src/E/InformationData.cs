@@ -181,7 +181,7 @@ namespace E
         public void UpdateOutLogin()
         {
             GUIManager.Instance.CloseUI<UICtrlMainTag>(false);
-            GUIFrontUIManager.Instance.CloseAll();
+            GUIManager.Instance.CloseAll();
             GUIFrontUIManager.Instance.OpenUI<UICtrlLogin>(null, false);
         }
         #endregion

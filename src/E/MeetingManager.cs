@@ -63,8 +63,10 @@ namespace E
             //界面特有的注册装备数据监听在这个地方，通用的注册放在界面基类
 			AddListener("SwipeRightEvent",SwipeLeftEvent);
 			AddListener("AndroidReturnEvent",AndroidReturnEvent);
-			// Only the first open lands on the meeting list; reopening keeps whichever sub-panel
-			// was current.
+			// The first open, and the first after a session end closed every screen, lands on the
+			// meeting list; otherwise reopening keeps whichever sub-panel was current.
+			if(_curOpenPanel != null && !_curOpenPanel.IsOpen)
+				_curPanel = ChatPanel.None;
 			if(_curPanel == ChatPanel.None)
 				OpenMyMeetingPanel();
             return true;

@@ -59,7 +59,7 @@ namespace E
             UITipsManager.Instance.IsResit = false;
             AppManager.Instance.Clear();        //清空数据
             GUIManager.Instance.CloseUI<UICtrlMainTag>(false);     //关闭主界面
-            GUIFrontUIManager.Instance.CloseAll();
+            GUIManager.Instance.CloseAll();
             GUIFrontUIManager.Instance.OpenUI<UICtrlLogin>(null, false); //打开登录界面
         }
 

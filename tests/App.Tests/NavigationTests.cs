@@ -121,11 +121,14 @@ namespace App.Tests
             Assert.True(Phone.IsOpen("UIViewIndexPanel"));
         }
 
-        /// <summary>The forced re-login and the log out both close the last member's screens, a user's details on Manage among them.</summary>
+        /// <summary>The forced re-login and the log out both close the last member's screens, a user's details on Manage
+        /// and the lists on Commission and Meeting among them.</summary>
         [Fact]
         public void ReLoginAndLogOutLeaveNoScreenOfTheLastMember()
         {
             Home();
+            Phone.Tap("UIViewMainTag.OnCommisionClickHandler");
+            Phone.Tap("UIViewMainTag.OnMeetingClickHandler");
             Phone.Tap("UIViewMainTag.OnManageClickHandler");
             Phone.Tap("UIViewItemOtherUserList.OnClickItemHandler", 2);
             Post("login.action", "uid=other-phone&systemid=5888&username=demo&password=123456");
@@ -133,6 +136,10 @@ namespace App.Tests
             Phone.Tap("UIViewCommonTips.OnClickHandler");
             Assert.False(GUIManager.Instance.GetUI<UICtrlUserDetailsPanel>().IsOpen);
             Login("5888", "demo2");
+            Phone.Tap("UIViewMainTag.OnCommisionClickHandler");
+            Assert.Equal("0", Phone.Label("UIViewCommissionPanel.label3"));
+            Phone.Tap("UIViewMainTag.OnMeetingClickHandler");
+            Assert.Equal(2, Rows<UIViewItemMyMeeting>());
             Phone.Tap("UIViewMainTag.OnManageClickHandler");
             Phone.Tap("UIViewItemOtherUserList.OnClickItemHandler");
             Phone.Tap("UIViewMainTag.OnInformationClickHandler");
