@@ -276,6 +276,7 @@ public class Calendar : MonoBehaviour
     private void BtnResetClick(GameObject obj)
     {
         _dateTime = System.DateTime.Now;
+        _curDay = _dateTime.Day;
         RefreshCalendar();
     }
 

@@ -253,7 +253,7 @@ public class CommonTools {
             return Math.Truncate(num * 1.0 / 100000000).ToString();
         else
         {
-            if (Math.Abs(num) >= 100000 && Math.Abs(num) < 99999999)
+            if (Math.Abs(num) >= 100000 && Math.Abs(num) < 100000000)
             {
                 return Math.Truncate(num * 1.0 / 10000).ToString();
             }
@@ -275,21 +275,21 @@ public class CommonTools {
     public static string GetFRACPART(double num)
     {
         if (Math.Abs(num) >= 100000000)
-            return (num * 1.0 / 100000000 - Math.Truncate(num * 1.0 / 100000000)).ToString("F8").Substring(1, 3) + "亿";
+            return Math.Abs(num * 1.0 / 100000000 - Math.Truncate(num * 1.0 / 100000000)).ToString("F8").Substring(1, 3) + "亿";
         else
         {
-            if (Math.Abs(num) >= 100000 && Math.Abs(num) < 99999999)
+            if (Math.Abs(num) >= 100000 && Math.Abs(num) < 100000000)
             {
-                return (num * 1.0 / 10000 - Math.Truncate(num * 1.0 / 10000)).ToString("F8").Substring(1, 3) + "万";
+                return Math.Abs(num * 1.0 / 10000 - Math.Truncate(num * 1.0 / 10000)).ToString("F8").Substring(1, 3) + "万";
             }
             else
             {
                 if (Math.Abs(num) < 100000)
                 {
-                    // Below 100000 the fraction is rounded to two places and padded to three
-                    // characters. 5.5 gives "0.5", which becomes ".50"; 5 gives "0", which becomes
-                    // ".00".
-                    string str = Math.Round(num - Math.Truncate(num), 2).ToString();
+                    // Below 100000 the fraction, without its sign, is rounded to two places and
+                    // padded to three characters. 5.5 gives "0.5", which becomes ".50"; 5 gives "0",
+                    // which becomes ".00".
+                    string str = Math.Round(Math.Abs(num - Math.Truncate(num)), 2).ToString();
                     if (str.Length == 1 || str.Length == 2)
                     {
                         str = ".00";

@@ -47,11 +47,13 @@ namespace E
             if (!string.IsNullOrEmpty(data.error))
             {
                 Debug.LogError(string.Format("LoadingClientConfig Failed:{0}", data.error));
+                data.Dispose();
                 yield break;
             }
             // Overwrites the saved copy, creating the Config folder first.
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllBytes(path,data.bytes);
+            data.Dispose();
         }
 
         /// <summary>
@@ -71,7 +73,7 @@ namespace E
                         string Line = iniFile.ReadLine();
                         while (Line != null)
                         {
-                            if (Line.Substring(0, 1) == "[")
+                            if (Line.StartsWith("["))
                             {
                                 while ((Line = iniFile.ReadLine()) != null)
                                 {

@@ -24,9 +24,19 @@ namespace E
         }
 
         /// <summary>
-        /// URL-encodes one value; null gives an empty value.
+        /// URL-encodes one value twice: SendHttpRequest takes one escape off, so the server gets it
+        /// escaped once; null gives an empty value.
         /// </summary>
         protected string WriteUTF(string value)
+        {
+            return WriteValue(Uri.EscapeDataString(value ?? string.Empty));
+        }
+
+        /// <summary>
+        /// URL-encodes one value, so "&amp;", "=" or "?" in it cannot split the fields; SendHttpRequest
+        /// takes the escape off again. Null gives an empty value.
+        /// </summary>
+        protected string WriteValue(string value)
         {
             return Uri.EscapeDataString(value ?? string.Empty);
         }

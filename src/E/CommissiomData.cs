@@ -134,9 +134,9 @@ namespace E
 
         public void UpdateMyCommissionList(PK_SC_GetCommission msg)
         {
-            // An empty reply changes nothing, including hasMore, count and total, and no update is
-            // broadcast.
-            if (msg.list == null || msg.list.Count == 0)
+            // An empty reply still sets hasMore, count and total and is broadcast, so a search
+            // with no match opens an empty result screen.
+            if (msg.list == null)
             {
                 return;
             }

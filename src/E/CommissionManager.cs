@@ -75,6 +75,7 @@ namespace E
             {
                 return false;
             }
+            CloseChild();
             UICtrlMainTag.Instance.UITrans.GetComponent<UIPanel>().depth = 2;
             RemoveListener("SwipeRightEvent", SwipeLeftEvent);
             RemoveListener("AndroidReturnEvent", AndroidReturnEvent);
@@ -84,6 +85,7 @@ namespace E
         public void CloseChild()
         {
             CloseSubPanel(_curPanel);
+            _curPanel = CommissionPanel.None;
         }
 
         public void OpenSearchCommissionDetail()

@@ -97,18 +97,16 @@ public class HttpNetworkManager : MonoBehaviour
         // them.
         String pInfo = "?uid=" + this._uid + "&phonetype=1";
         String paramString = (request.Encode() == String.Empty) ? pInfo : (pInfo +"&"+ request.Encode());
-        // The split gives exactly two parts only when no value contains another '?'; otherwise no
-        // field is added at all.
-        string[] resqStrings = paramString.Split(new char[] { '?' });
+        // Splits at the first '?' only; values are escaped (WriteValue), so they hold no '?'.
+        string[] resqStrings = paramString.Split(new char[] { '?' }, 2);
         if (resqStrings.Length == 2)
         {
             string[] pStrings = resqStrings[1].Split(new char[] { '&' });
             int pLength = pStrings.Length;            
             for (int i = 0; i < pLength; i++) //添加字段
             {
-                // A pair is kept only if it splits into exactly two parts on '='. Nothing is
-                // URL-decoded, so a value holding '=' or '&' is dropped or split apart.
-                string[] result = pStrings[i].Split(new char[] { '=' });                
+                // Splits at the first '=' only; the value's escape (WriteValue) is taken off below.
+                string[] result = pStrings[i].Split(new char[] { '=' }, 2);                
                 if(result.Length==2)
                 {
                     // field and content stay index-aligned, because each kept pair adds one entry
@@ -125,11 +123,11 @@ public class HttpNetworkManager : MonoBehaviour
                     }
                     if (formDic.ContainsKey("值"))
                     {
-                        content.Add(result[1]);
+                        content.Add(Uri.UnescapeDataString(result[1]));
                     }else
                     {
                         //将结果添加到结果集中
-                        content.Add(result[1]);
+                        content.Add(Uri.UnescapeDataString(result[1]));
                         //将结果字典添加到字典集中
                         formDic.Add("值", content);
 

@@ -77,6 +77,7 @@ namespace E
         public override bool Close(bool ignoreAnim)
         {
             if (!base.Close(ignoreAnim)) return false;          
+            CloseSubPanel(_curPanel);
             return true;
         }
 

@@ -19,9 +19,9 @@ namespace E
         {
             StringBuilder str = new StringBuilder();
             str.Append("userName=");
-            str.Append(WWW.EscapeURL(JsonMapper.ToJson(userName)));
+            str.Append(WriteValue(WWW.EscapeURL(JsonMapper.ToJson(userName))));
             str.Append("&userAccount=");
-            str.Append(WWW.EscapeURL(JsonMapper.ToJson(userAccout)));
+            str.Append(WriteValue(WWW.EscapeURL(JsonMapper.ToJson(userAccout))));
             return str.ToString();
         }
     }

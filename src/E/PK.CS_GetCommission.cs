@@ -23,19 +23,18 @@ namespace E
         }
 
         /// <summary>
-        /// Only un goes through WriteUTF, and the other strings are appended raw, so they must not
-        /// contain &amp; or =. A null field sends an empty value such as "ua=". Every key is always
+        /// Only un goes through WriteUTF; ua and up are sent as typed. A null field sends an empty value such as "ua=". Every key is always
         /// sent.
         /// </summary>
         public override string Encode()
         {
             StringBuilder str = new StringBuilder();
             str.Append("ua=");
-            str.Append(userAccount);
+            str.Append(WriteValue(userAccount));
             str.Append("&un=");
             str.Append(WriteUTF(userName));
             str.Append("&up=");
-            str.Append(userPhone);
+            str.Append(WriteValue(userPhone));
             str.Append("&begin=");
             str.Append(startTime);
             str.Append("&end=");

@@ -27,18 +27,18 @@ namespace E
 
         /// <summary>
         /// Every filter is always sent, even when empty. Unset integers go as 0 and null strings as
-        /// empty values. Only un goes through WriteUTF, so the other string fields must not contain
-        /// &amp; or =. Key order is ua, un, up, begin, end, sn, us, ss, ut, id, num, t.
+        /// empty values. Only un goes through WriteUTF; ua and up are sent as typed. Key order is
+        /// ua, un, up, begin, end, sn, us, ss, ut, id, num, t.
         /// </summary>
         public override string Encode()
         {
             StringBuilder str = new StringBuilder();
             str.Append("ua=");
-            str.Append(UserAccount);
+            str.Append(WriteValue(UserAccount));
             str.Append("&un=");
             str.Append(WriteUTF(UserName));
             str.Append("&up=");
-            str.Append(UserPhone);
+            str.Append(WriteValue(UserPhone));
             str.Append("&begin=");
             str.Append(startTime);
             str.Append("&end=");

@@ -16,14 +16,14 @@ namespace E
         }
 
         /// <summary>
-        /// alltag goes through WriteUTF while ua is raw. Shares ts.action with the tag-list
+        /// alltag goes through WriteUTF while ua is sent as it is. Shares ts.action with the tag-list
         /// request, using type=2 here.
         /// </summary>
         public override string Encode()
         {
             StringBuilder str = new StringBuilder();
             str.Append("ua=");
-            str.Append(userAccount);
+            str.Append(WriteValue(userAccount));
             str.Append("&alltag=");
             str.Append(WriteUTF(userTags));
 

@@ -19,20 +19,20 @@ namespace E
         }
 
         /// <summary>
-        /// The field id goes under key userid. All values are appended unescaped, so they must not
-        /// contain &amp; or =.
+        /// The field id goes under key userid. All values are escaped, so any character may be in
+        /// them.
         /// </summary>
         public override string Encode()
         {
             StringBuilder str = new StringBuilder();
             str.Append("userid=");
-            str.Append(id); 
+            str.Append(WriteValue(id)); 
             str.Append("&old=");
-            str.Append(old);
+            str.Append(WriteValue(old));
             str.Append("&new1=");
-            str.Append(new1);
+            str.Append(WriteValue(new1));
             str.Append("&new2=");
-            str.Append(new2);
+            str.Append(WriteValue(new2));
 
             return str.ToString();
         }

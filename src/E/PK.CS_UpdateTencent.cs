@@ -17,18 +17,18 @@ namespace E
         }
 
         /// <summary>
-        /// Only weixin goes through WriteUTF, while qq and email are appended raw. All three keys
+        /// Only weixin goes through WriteUTF, while qq and email are sent as typed. All three keys
         /// are always sent, empty when null.
         /// </summary>
         public override string Encode()
         {
             StringBuilder str = new StringBuilder();
             str.Append("qq=");
-            str.Append(qq);
+            str.Append(WriteValue(qq));
             str.Append("&weixin=");
             str.Append(WriteUTF(weixin));
             str.Append("&email=");
-            str.Append(email);
+            str.Append(WriteValue(email));
 
             return str.ToString();
         }

@@ -17,18 +17,17 @@ namespace E
         }
 
         /// <summary>
-        /// Values are appended unescaped under systemid, username and password, so none may contain
-        /// &amp; or =.
+        /// Values are escaped under systemid, username and password, so any character may be in them.
         /// </summary>
         public override string Encode()
         {
             StringBuilder str = new StringBuilder();
             str.Append("systemid=");
-            str.Append(sysId);
+            str.Append(WriteValue(sysId));
             str.Append("&username=");
-            str.Append(account);
+            str.Append(WriteValue(account));
             str.Append("&password=");
-            str.Append(mima);
+            str.Append(WriteValue(mima));
 
             return str.ToString();
         }

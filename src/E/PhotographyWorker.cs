@@ -99,6 +99,7 @@ namespace E
             if(_targetTexture != null)
             {
                 _targetTexture.Release();
+                Object.Destroy(_targetTexture);
             }
             _targetTexture = null;
         }

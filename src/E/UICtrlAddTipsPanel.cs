@@ -54,7 +54,7 @@ namespace E
 
         public override bool Close(bool ignoreAnim = false)
         {
-            if (!base.Close(false))
+            if (!base.Close(ignoreAnim))
             {
                 return false;
             }
@@ -82,6 +82,7 @@ namespace E
                 item.ButtonIsAble();
                 item.HideDelte();
                 item.IsChoice = false;
+                item.ChangeBg();
                 if (pos.x + item.Width + 40f > 720f)
                 {
                     item.UITrans.localPosition = new Vector3(20f + item.Width * 0.5f, -(Mathf.Abs(pos.y) + 40f + item.Height), 0f);
@@ -91,8 +92,8 @@ namespace E
                 {
                     item.UITrans.localPosition = new Vector3(pos.x + item.Width * 0.5f, pos.y, 0f);
                 }
-                // With no user tags, every item is redrawn unselected. Otherwise only items whose
-                // text matches a user tag are highlighted.
+                // Every item is first drawn unselected; then only items whose text matches a user
+                // tag are highlighted.
                 if (userTags.Count != 0)
                 {
                     for (int j = 0; j < userTags.Count; j++)

@@ -6,8 +6,8 @@ using UnityNetwork;
 namespace E
 {
 	/// <summary>
-	/// Chat room: creates a ChatManager connection on each open, sends typed text and appends every
-	/// received "chat" packet as a bubble.
+	/// Chat room: creates a ChatManager connection on each open and stops it on close, sends typed
+	/// text and appends every received "chat" packet as a bubble.
 	/// </summary>
 	[UICtrlBaseAttribute]
     public class UICtrlChatRoomPanel:UICtrlViewRelateBase<UIViewChatRoomPanel>
@@ -46,8 +46,8 @@ namespace E
             _cachedView.ScrollView.transform.localPosition = Vector3.zero;
             _cachedView.ScrollView.ResetPosition();
             
-            // A new connection is made on every open, and the messages and pool state stay from
-            // earlier opens.
+            // A new connection is made on every open (Close stops the last one), and the messages
+            // and pool state stay from earlier opens.
             clientPeer = new ChatManager();
             clientPeer.AddHandler("chat", OnChat);
             clientPeer.Start();
@@ -57,13 +57,14 @@ namespace E
 		{
 			if(!base.Close(ignoreAnim))
 				return false;
+            clientPeer.Stop();
 			return true;
 		}
 
 		public override void Update()
 		{
-            // Skipped only when both flags are false.
-            if (_isInit == false && _isOpen == false) 
+            // Skipped until initialised and while closed.
+            if (_isInit == false || _isOpen == false) 
                 return;
             // Keeps the input collider as tall as the wrapped input text.
             _cachedView.inputBox.GetComponent<BoxCollider>().size = new Vector3(460,_cachedView.inputLable.height,1);

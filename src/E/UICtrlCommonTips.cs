@@ -43,10 +43,12 @@ namespace E
 
             OnOpenLogin();
 
-            if (UITipsManager.Instance.OnSureClick != null)
+            // The callback is cleared before it runs, so one it sets for a reopened dialog stays.
+            System.Action sure = UITipsManager.Instance.OnSureClick;
+            UITipsManager.Instance.OnSureClick = null;
+            if (sure != null)
             {
-                UITipsManager.Instance.OnSureClick();
-                UITipsManager.Instance.OnSureClick = null;
+                sure();
             }
         }
         /// <summary>

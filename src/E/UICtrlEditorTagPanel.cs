@@ -6,6 +6,11 @@ namespace E
     [UICtrlBase]
     public class UICtrlEditorTagPanel : UICtrlViewRelateBase<UIViewEditorTagPanel>
     {
+        /// <summary>
+        /// True from a save until its reply, so Update keeps the button off meanwhile.
+        /// </summary>
+        private bool _isSaving;
+
         public override void Awake()
         {
             base.Awake();
@@ -43,8 +48,9 @@ namespace E
                 return;
             }
 
-            // Save is enabled only while the input is non-empty, checked every frame.
-            if (string.IsNullOrEmpty(_cachedView.tagInput.value))
+            // Save is enabled only while the input is non-empty and no save waits for its reply,
+            // checked every frame.
+            if (string.IsNullOrEmpty(_cachedView.tagInput.value) || _isSaving)
             {
                 _cachedView.saveButton.isEnabled = false;
             }
@@ -56,7 +62,7 @@ namespace E
 
         public override bool Close(bool ignoreAnim = false)
         {
-            if (!base.Close(false))
+            if (!base.Close(ignoreAnim))
             {
                 return false;
             }
@@ -72,6 +78,7 @@ namespace E
             // Disabled on click to stop repeated sends. It is enabled again by the UpdateMyTags
             // broadcast that follows every add response.
             _cachedView.saveButton.isEnabled = false;
+            _isSaving = true;
             AppManager.Instance.ManageData.SaveMyAddTag(_cachedView.tagInput.value);
         }
 
@@ -82,12 +89,14 @@ namespace E
 
         private void UpdateMyTags()
         {
+            _isSaving = false;
             _cachedView.saveButton.isEnabled = true;
         }
 
         private void RecoverPanel()
         {
             _cachedView.tagInput.value = null;
+            _isSaving = false;
         }
 
 

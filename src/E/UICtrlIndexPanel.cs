@@ -11,7 +11,7 @@ namespace E
 	public class UICtrlIndexPanel: UICtrlViewRelateBase<UIViewIndexPanel>
 	{
 		/// <summary>
-		/// Shared by both month charts and overwritten by each; 0 when all values are equal, which
+		/// Shared by both month charts and overwritten by each; 0 when the largest value is 0, which
 		/// puts every point on the baseline.
 		/// </summary>
 		private float _factor;	//点之间长度的比例
@@ -103,9 +103,9 @@ namespace E
 				maxVale=dataList[dataList.Count-1];
 				minVale=dataList[0];
 				// The month count chart scales from zero: with max 140 and Height 280, factor is
-				// 2, so a count of 70 sits at y=140. When max equals min the factor is 0 and all
-				// points sit at y=0.
-				_factor =maxVale==minVale ? 0: Height/maxVale;
+				// 2, so a count of 70 sits at y=140. When max is 0 the factor is 0 and all points
+				// sit at y=0.
+				_factor =maxVale==0 ? 0: Height/maxVale;
 			}
 		
 			for(int i=0;i<4;i++)
@@ -158,10 +158,8 @@ namespace E
 			{
 				maxVale=dataList[dataList.Count-1];
 				minVale=dataList[0];
-				// Unlike the count chart, money scales over max-min, so the lowest value sits at
-				// y=0. The axis labels below still run up to max from zero, so they do not match
-				// point heights unless min is 0.
-				_factor = maxVale==minVale ? 0:Height/(maxVale-minVale);
+				// Like the count chart, money scales from zero, as the axis labels below do.
+				_factor = maxVale==0 ? 0:Height/maxVale;
 			}
 			for(int i=0;i<4;i++)
 			{
@@ -172,7 +170,7 @@ namespace E
 			for (int i = 0; i< indexMonthMoneyList.Count; i++) 
 			{
 				float x=i*pointInterval;
-				float y=(indexMonthMoneyList[i].money-minVale)*_factor;
+				float y=indexMonthMoneyList[i].money*_factor;
 				posList.Add(new Vector3(x, y, 0));
 			}
 			if(posList.Count==0)

@@ -128,9 +128,10 @@ namespace E
                     }
                 }
                 // Removes the name from contactStr together with one adjacent comma; with a single
-                // name left, just the name is removed.
+                // name left, just the name is removed. The name is looked up as a whole entry, so
+                // it is not found inside a longer name.
                 int len = _cachedView.namelabel.text.Length;
-                int index = AppManager.Instance.MeetingData.contactStr.ToString().IndexOf(_cachedView.namelabel.text);
+                int index = ("," + AppManager.Instance.MeetingData.contactStr.ToString() + ",").IndexOf("," + _cachedView.namelabel.text + ",");
                 bool _ismore = AppManager.Instance.MeetingData.contactStr.ToString().Length - len > 1 ? true : false;
                 if (_ismore)
                 {

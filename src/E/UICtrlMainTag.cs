@@ -71,9 +71,12 @@ namespace E
 		{
 			if(!base.Close(ignoreAnim))
 				return false;
-			// Close closes every tab screen and resets every icon, but leaves _curMainTag
-			// unchanged.
+			// Close closes every tab screen and resets every icon and the current tab, so the next
+			// Open selects the home tab again.
 			MaintagRefresh();
+			if(_buttonDic.ContainsKey(_curMainTag))
+				_buttonDic[_curMainTag].isEnabled=true;
+			_curMainTag=IMainTag.None;
 			return true;
 		}
 

@@ -50,6 +50,8 @@ namespace E
 
             RecoverPanel();
             ReconverInfo();
+            // Rows follow the contacts held now (none after a log out) until the reply redraws them.
+            UpdateContact();
             return true;
         }
         public override bool Close(bool ignoreAnim = false)
@@ -73,16 +75,16 @@ namespace E
             // Recycling needs at least two rows to compare positions.
             if (itemList.Count < 2) return;
 
-            // When the top row scrolls more than 400 above the view, it is moved to the bottom
-            // with the next contact.
-            float dis = _cachedView.ScrollView.transform.localPosition.y + itemList[0].UITrans.localPosition.y - 400;
+            // When the second row scrolls more than 400 above the view, the top row is moved to the
+            // bottom with the next contact.
+            float dis = _cachedView.ScrollView.transform.localPosition.y + itemList[1].UITrans.localPosition.y - 400;
             if (dis > 0)
             {
                 MoveDown();
             }
-            // When the second row comes back below 400, the bottom row is moved above the top for
-            // the previous contact.
-            dis = _cachedView.ScrollView.transform.localPosition.y + itemList[1].UITrans.localPosition.y - 400;
+            // When the top row comes back below 400, the bottom row is moved above it for the
+            // previous contact. Neither move undoes the other in the same frame.
+            dis = _cachedView.ScrollView.transform.localPosition.y + itemList[0].UITrans.localPosition.y - 400;
             if (dis < 0)
             {
                 MoveUp();
@@ -163,15 +165,17 @@ namespace E
             // First row's top edge sits 50 above the item root.
             Vector3 yPos = Vector3.up*50;
             // At most 20 rows are created; scrolling reuses them.
+            int rows = Math.Min(20, contactPeopleInfo.Count - userIndex);
             for (int i = 0; userIndex < contactPeopleInfo.Count && i < 20; i++, userIndex++)
             {
                 // Existing rows only get new data and keep their positions; only newly created
-                // rows are laid out.
+                // rows are laid out, below the last row.
                 if (i < itemList.Count)
                 {
                     UICtrlItemContact item = itemList[i];
                     item.Data = contactPeopleInfo[userIndex];
                     item.Visible = true;
+                    yPos = item.UITrans.localPosition + item.Height * 0.5f * Vector3.down;
                 }
                 else
                 {
@@ -182,6 +186,16 @@ namespace E
                     // The next row starts at the bottom edge of the one just placed.
                     yPos = itemList[itemList.Count - 1].UITrans.localPosition + itemList[itemList.Count - 1].Height * 0.5f * Vector3.down;
                 }
+            }
+            // Rows past the new contacts are hidden and leave the scroll order; they go to the end
+            // of the pool, where the next new row is taken from.
+            while (itemList.Count > rows)
+            {
+                UICtrlItemContact item = itemList[rows];
+                item.Visible = false;
+                itemList.Remove(item);
+                _itemContactPool.Remove(item);
+                _itemContactPool.Add(item);
             }
         }
 		public void OnClickReturnHandler()

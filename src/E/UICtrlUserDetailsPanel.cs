@@ -135,7 +135,7 @@ namespace E
 					if (tips [tips.Count - 1].UITrans.localPosition.x + 20f + _cachedView.addTipSprite.width + 20f < 720f) {
 						_cachedView.addTipSprite.transform.localPosition = tips [tips.Count - 1].UITrans.localPosition + Vector3.right * (20f + tips [tips.Count - 1].Width * 0.5f);
 					} else {
-						_cachedView.addTipSprite.transform.localPosition = new Vector3 (20, -(tips [tips.Count - 1].UITrans.localPosition.y + 66f), 0);
+						_cachedView.addTipSprite.transform.localPosition = new Vector3 (20, -(Mathf.Abs(tips [tips.Count - 1].UITrans.localPosition.y) + 66f), 0);
 						UpdateUserDetailPanel ();
 					}
 				}
@@ -217,6 +217,7 @@ namespace E
 		private void UpdatePanel ()
 		{
 			UpdatePosition ();
+			_cachedView.topBg.height = 640;
 			OnUpdateUserDetails (_data);
 		}
 	}

@@ -39,6 +39,14 @@ namespace Game
             }
         }
 
+        /// <summary>
+        /// Closes the connection; packets not yet handed on are dropped.
+        /// </summary>
+        public void Stop()
+        {
+            _client.Close();
+        }
+
         public void Send(NetPacket packet)
         {
             _client.Send(packet);

@@ -1,6 +1,7 @@
 // J11-J13 commissions: the Commission tab's list with its totals, the search (calendar, pop lists) and a record's details.
 using System;
 using System.Linq;
+using E;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +52,8 @@ namespace App.Tests
             Assert.False(View<UIViewCommissionPanel>().ScrollView.CanDragToGetMore);
             Phone.Pull("UIViewCommissionPanel", "down");
             Assert.Equal(20, Rows(rows).Length);
+            Phone.Tap("UIViewMainTag.OnUserClickHandler");
+            Assert.False(GUIManager.Instance.GetUI<UICtrlCommissionPanel>().IsOpen);
         }
 
         [Fact]
@@ -69,6 +72,35 @@ namespace App.Tests
             Assert.Equal(new[] { "", "", "" }, new[] { "userAccount", "userName", "userPhone" }.Select(f => Phone.Input("UIViewSearchCommissiomDetail." + f) ?? ""));
             Assert.Equal(new[] { "", "", "全部用户", "交易汇总" },
                 new[] { "startTimeLabel", "endTimeLabel", "userGrade", "showType" }.Select(f => Phone.Label("UIViewSearchCommissiomDetail." + f)));
+        }
+
+        [Fact]
+        public void ASearchWithNoMatchOpensAnEmptyResult()
+        {
+            Search();
+            Phone.Tap("UIViewSearchCommissionResultDetail.OnReturnClick");
+            Phone.Type("UIViewSearchCommissiomDetail.userName", "无此人");
+            Phone.Tap("UIViewSearchCommissiomDetail.OnSearchClick");
+            Assert.Equal("0.00", Phone.Label("UIViewSearchCommissionResultDetail.label1"));
+            Assert.Equal("0", Phone.Label("UIViewSearchCommissionResultDetail.label3"));
+            Assert.Empty(Rows(View<UIViewSearchCommissionResultDetail>().ItemRoot));
+        }
+
+        /// <summary>After another day is picked, reset marks today again, and OK gives today.</summary>
+        [Fact]
+        public void CalendarResetGoesBackToToday()
+        {
+            DateTime today = DateTime.Today;
+            int other = today.Day == 1 ? 2 : 1;
+            Func<int, UIButton> day = d => UnityEngine.Object.FindObjectsOfType<UIButton>().Single(b => b.transform.parent.name == today.Year + ":" + today.Month + "/" + d);
+            Phone.Tap("UIViewCommissionPanel.OnClickSearch");
+            Phone.Tap("UIViewSearchCommissiomDetail.OnStartCalenderClick");
+            Phone.TapObject(today.Year + ":" + today.Month + "/" + other + "/Btn");
+            Phone.TapObject("BtnReset");
+            Assert.False(day(today.Day).enabled);
+            Assert.True(day(other).enabled);
+            Phone.TapObject("BtnOk");
+            Assert.Equal(today.ToString("yyyy-MM-dd"), Phone.Label("UIViewSearchCommissiomDetail.startTimeLabel"));
         }
 
         [Fact]

@@ -41,6 +41,10 @@ namespace App.Tests
             Assert.Equal(60, Object.FindObjectsOfType<UIViewItemChartLine>().Length);
             Assert.Equal("11-01", Phone.Label("UIViewItemChartLine.time", 0));
             Assert.Equal("12", Phone.Label("UIViewIndexPanel.averageVale[3]"));
+            // Money points rise from zero as the axis labels do: the largest at 280.
+            UIViewItemChartLine[] money = Object.FindObjectsOfType<UIViewIndexPanel>().Single().moneyItemRoot.GetComponentsInChildren<UIViewItemChartLine>();
+            float max = money.Max(p => float.Parse(p.tipnum.text));
+            Assert.All(money, p => Assert.Equal(float.Parse(p.tipnum.text) * 280 / max, p.pos.localPosition.y, 2));
             Phone.Tap("UIViewIndexPanel.OnClickWeek");
             Assert.Empty(Object.FindObjectsOfType<UIViewItemChartLine>());
         }

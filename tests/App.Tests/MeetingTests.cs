@@ -1,5 +1,6 @@
 // J14-J16 meetings: the Meeting tab's list, starting a meeting with contacts, and the chat room.
 using System.Linq;
+using E;
 using UnityEngine;
 using UnityNetwork;
 using Xunit;
@@ -33,6 +34,32 @@ namespace App.Tests
         {
             foreach (int row in rows)
                 Phone.Tap("UIViewItemContact.OnClickCheck", row);
+        }
+
+        /// <summary>The shown contact names, top to bottom.</summary>
+        static string[] Contacts()
+        {
+            return Object.FindObjectsOfType<UIViewItemContact>().OrderByDescending(r => r.transform.localPosition.y).Select(r => r.namelabel.text).ToArray();
+        }
+
+        /// <summary>The contact list reply, as the server sends it, with these names.</summary>
+        static void ContactsReply(params string[] names)
+        {
+            BaseHttpResponse reply = HttpMessageHandler.Handle(20);
+            reply.DecodeJson(LitJson.JsonMapper.ToObject("{\"protocolId\":20,\"list\":[" + string.Join(",", names.Select(n => "{\"userName\":\"" + n + "\",\"userAccount\":\"" + n + "\"}")) + "]}"));
+            reply.ProcessMsg();
+            EngineLoop.RunUntilIdle();
+        }
+
+        void OpenPickerAs(string team, string user)
+        {
+            Phone.Tap("UIViewSetChatPanel.OnClickReturn");
+            Phone.Tap("UIViewMainTag.OnInformationClickHandler");
+            Phone.Tap("UIViewUserInfo.OnSetClickHandler");
+            Phone.Tap("UIViewSetPanel.OnOutLoginClickHandler");
+            Login(team, user);
+            Phone.Tap("UIViewMainTag.OnMeetingClickHandler");
+            Phone.Tap("UIViewMyMeetingPanel.OnClickAddMeeting");
         }
 
         [Fact]
@@ -69,6 +96,39 @@ namespace App.Tests
             Phone.Tap("UIViewSetChatPanel.OnClickReturn");
             Assert.Equal("王明的会议", Titles()[0]);
             Assert.Equal("参会人：李磊、李华", Phone.Label("UIViewItemMyMeeting.content"));
+        }
+
+        /// <summary>Demo2 has one contact, hehuo none: no row of the member before stays; demo's six come back in order.</summary>
+        [Fact]
+        public void ThePickerShowsOnlyThisMembersContacts()
+        {
+            Phone.Tap("UIViewMyMeetingPanel.OnClickAddMeeting");
+            OpenPickerAs("5888", "demo2");
+            Assert.Equal(new[] { "王明" }, Contacts());
+            OpenPickerAs("1008", "hehuo");
+            Assert.Empty(Contacts());
+            OpenPickerAs("5888", "demo");
+            Assert.Equal(new[] { "李华", "张伟", "李磊", "王涛", "刘桂英", "陈敏" }, Contacts());
+        }
+
+        [Fact]
+        public void UntickingANameInsideAnotherTakesOffOnlyThatName()
+        {
+            Phone.Tap("UIViewMyMeetingPanel.OnClickAddMeeting");
+            ContactsReply("张伟明", "张伟");
+            Tick(0, 1, 1);
+            Assert.Equal("张伟明", Phone.Label("UIViewSetChatPanel.addMeetingPeople"));
+        }
+
+        /// <summary>Thirty contacts: once the second row passes 400 the top row moves to the bottom with contact 21 and stays.</summary>
+        [Fact]
+        public void ScrollingALongContactListRecyclesTheTopRow()
+        {
+            Phone.Tap("UIViewMyMeetingPanel.OnClickAddMeeting");
+            ContactsReply(Enumerable.Range(1, 30).Select(i => "客户" + i).ToArray());
+            View<UIViewSetChatPanel>().ScrollView.transform.localPosition = new Vector3(0, 550, 0);
+            Phone.Wait(50);
+            Assert.Equal(Enumerable.Range(2, 20).Select(i => "客户" + i), Contacts());
         }
 
         [Fact]

@@ -177,6 +177,8 @@ namespace App.Tests
         [InlineData("k=0\n[A]\na=1\n", "a=1")]
         [InlineData("[A]\na=1\nno equals\nb=2\n[B]\nc=3\n", "a=1;c=3")]
         [InlineData("[A]\na=1\na=2\nb=2\n[B]\nc=3\n", "a=1;c=3")]
+        [InlineData("\n[A]\na=1\n", "a=1")]
+        [InlineData("[A]\na=1\nno equals\n\n[B]\nc=3\n", "a=1;c=3")]
         public void ParseIniReadsSectionsAndSkipsWhatItCannotRead(string ini, string expected)
         {
             Dictionary<string, string> ids = AppConfig.Instance.ParseIni(Encoding.UTF8.GetBytes(ini));

@@ -58,5 +58,16 @@ namespace App.Tests
             Phone.Tap("UIViewUserInfo.OnMessageClickHandler");
             Assert.Equal("客户回访要求（第22号）", Phone.Label("UIViewMyMessageList.MessageTitle"));
         }
+
+        [Fact]
+        public void LeavingTheTabOnTheFormReopensOnTheListAlone()
+        {
+            Phone.Tap("UIViewMyMessagePanel.OnClickSetMessageInfo");
+            Phone.Tap("UIViewMainTag.OnManageClickHandler");
+            Phone.Tap("UIViewMainTag.OnInformationClickHandler");
+            Phone.Tap("UIViewUserInfo.OnMessageClickHandler");
+            Assert.True(Phone.IsOpen("UIViewMyMessagePanel"));
+            Assert.False(Phone.IsOpen("UIViewMyMessageSetInfoPanel"));
+        }
     }
 }

@@ -86,16 +86,18 @@ namespace App.Tests
             Phone.Tap("UIViewUpdatePasswordPanel.OnSubmitClickHandler");
         }
 
-        [Fact]
-        public void PasswordChangeAsksToLogInAgain()
+        [Theory]
+        [InlineData("654321")]
+        [InlineData("a&b=c?12")]
+        public void PasswordChangeAsksToLogInAgain(string password)
         {
             OpenInformation();
-            ChangePassword("123456", "654321", "654321");
+            ChangePassword("123456", password, password);
             Assert.Equal("修改密码成功", Phone.Label("UIViewCommonTips.TipsLabel"));
             Phone.Tap("UIViewCommonTips.OnClickHandler");
             Assert.True(Phone.IsOpen("UIViewLogin"));
             Assert.False(Phone.IsOpen("UIViewMainTag"));
-            Login("5888", "demo", "654321");
+            Login("5888", "demo", password);
             Assert.True(Phone.IsOpen("UIViewMainTag"));
         }
 

@@ -175,6 +175,59 @@ namespace App.Tests
             Assert.Equal(tags, Tags(View<UIViewAddTipsPanel>().ItemRoot));
         }
 
+        /// <summary>
+        /// A redraw of the tag screen (here after adding a tag) shows u102's own tag selected and a pick not yet
+        /// saved unselected, as Save reads them.
+        /// </summary>
+        [Fact]
+        public void ARedrawShowsAnUnsavedPickUnselected()
+        {
+            OpenTags(1);
+            Transform tags = View<UIViewAddTipsPanel>().ItemRoot;
+            tags.GetChild(1).GetComponent<UIViewItemTag>().OnClickTagItem();
+            AddMyTag("老客户");
+            Assert.Equal(new[] { "标签框", "蓝色框" }, Enumerable.Range(0, 2).Select(i => tags.GetChild(i).GetComponent<UIViewItemTag>().tagBg.GetComponent<UIButton>().normalSprite));
+        }
+
+        [Fact]
+        public void SaveStaysOffUntilTheTagReplyComes()
+        {
+            OpenTags(0);
+            Phone.Tap("UIViewAddTipsPanel.OnClickAddTag");
+            Phone.Type("UIViewEditorTagPanel.tagInput", "老客户");
+            UIViewEditorTagPanel editor = View<UIViewEditorTagPanel>();
+            editor.OnClickSave();
+            editor.uictrl.Update();
+            Assert.False(editor.saveButton.isEnabled);
+            EngineLoop.RunUntilIdle();
+            Assert.Equal("添加成功", Phone.Label("UIViewCommonTips.TipsLabel"));
+        }
+
+        /// <summary>
+        /// Tags of 13, 26 and 11 characters: the second wraps, the third ends at x 580 on that row, so the add
+        /// button goes to a row below it; the card grows by 90 for each, also after saving a second time.
+        /// </summary>
+        [Fact]
+        public void WrappedTagsPutTheAddButtonBelowAndGrowTheCardOnce()
+        {
+            OpenTags(0);
+            foreach (string tag in new[] { "premium buyer", "follow up after the summer", "prefers SMS" })
+            {
+                AddMyTag(tag);
+                Phone.Tap("UIViewCommonTips.OnClickHandler");
+            }
+            for (int i = 4; i < 7; i++)
+                Phone.Tap("UIViewItemTag.OnClickTagItem", i);
+            Phone.Tap("UIViewAddTipsPanel.OnClickSave");
+            Phone.Tap("UIViewCommonTips.OnClickHandler");
+            Phone.Tap("UIViewUserDetailsPanel.OnClickAddTip");
+            Phone.Tap("UIViewAddTipsPanel.OnClickSave");
+            Phone.Tap("UIViewCommonTips.OnClickHandler");
+            UIViewUserDetailsPanel details = View<UIViewUserDetailsPanel>();
+            Assert.Equal(-146, details.addTipSprite.transform.localPosition.y);
+            Assert.Equal(820, details.topBg.height);
+        }
+
         [Fact]
         public void DeletingAMyTagTakesItOffTheList()
         {

@@ -1,4 +1,5 @@
-// Stand-in for the UnityNetwork socket library's TCP client: connect, a background receive loop queuing NetPackets for the main thread, send.
+// Stand-in for the UnityNetwork socket library's TCP client: connect, a background receive loop queuing NetPackets for the main thread, send, close.
+using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Net.Sockets;
@@ -24,6 +25,11 @@ namespace UnityNetwork
             _stream.Write(packet.ToArray());
         }
 
+        public void Close()
+        {
+            _tcp.Close();
+        }
+
         /// <summary>Takes the next received packet, if any; called from the main thread.</summary>
         public bool TryReceive(out NetPacket packet)
         {
@@ -37,7 +43,7 @@ namespace UnityNetwork
                 while (true)
                     _received.Enqueue(NetPacket.Read(_stream));
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
             {
             }
         }
