@@ -23,8 +23,8 @@ namespace E
         }
 
         /// <summary>
-        /// Only un goes through WriteUTF; ua and up are sent as typed. A null field sends an empty value such as "ua=". Every key is always
-        /// sent.
+        /// Only un goes through WriteUTF; ua and up are sent as typed. A null field sends an empty
+        /// value such as "ua=". Every key is always sent.
         /// </summary>
         public override string Encode()
         {

@@ -83,6 +83,7 @@ namespace E
 			_cachedView.middleBg.transform.localPosition = new Vector3 (0, -20.0f, 0);
 			_cachedView.middleBg_1.transform.localPosition = new Vector3 (0, -240.0f, 0);
 			_cachedView.buttomBg.transform.localPosition = new Vector3 (0, -560.0f, 0);
+			_cachedView.topBg.height = 640;
 		}
 		
 		public void OnUpdateUserDetails(IUserInfo info)
@@ -217,7 +218,6 @@ namespace E
 		private void UpdatePanel ()
 		{
 			UpdatePosition ();
-			_cachedView.topBg.height = 640;
 			OnUpdateUserDetails (_data);
 		}
 	}
