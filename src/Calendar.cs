@@ -92,7 +92,7 @@ public class Calendar : MonoBehaviour
         _dateItems.Add(DateItemObj);
         for (int i = 1; i < _totalDateNum; ++i)
         {
-            GameObject ins_item = GameObject.Instantiate(Item.gameObject) as GameObject;
+            GameObject ins_item = GameObject.Instantiate(Item.gameObject);
             ins_item.name = "Item" + (i + 1).ToString(); ;
             ins_item.transform.parent = _dateObj.transform;
             ins_item.transform.localScale = new Vector3(1, 1, 1);
@@ -133,7 +133,7 @@ public class Calendar : MonoBehaviour
             {
                 return;
             }
-            _dateItems[i].gameObject.SetActive(true);
+            _dateItems[i].SetActive(true);
             UILabel numLabel = _dateItems[i].transform.FindChild("Num").gameObject.GetComponent<UILabel>();
             numLabel.fontSize = 36;
             numLabel.color = new Color(130.0f / 255.0f, 130.0f / 255.0f, 130.0f / 255.0f);
@@ -173,7 +173,7 @@ public class Calendar : MonoBehaviour
                 }
                 else
                 {
-                    _dateItems[i].gameObject.SetActive(false);
+                    _dateItems[i].SetActive(false);
                 }
             }
             else
@@ -190,7 +190,7 @@ public class Calendar : MonoBehaviour
                 }
                 // The leading cells from the previous month get their labels filled in but are
                 // hidden.
-                _dateItems[i].gameObject.SetActive(false);
+                _dateItems[i].SetActive(false);
             }
         }
         _yearNumLabel.text = _dateTime.Year.ToString();
@@ -283,9 +283,8 @@ public class Calendar : MonoBehaviour
 
     private void BtnXClick(GameObject obj)
     {
-        string curTime = "";
         // Closing with X sends an empty string instead of a date.
-        Messenger<string>.Broadcast("CreateTime", curTime);
+        Messenger<string>.Broadcast("CreateTime", "");
         GUIFrontUIManager.Instance.CloseUI<UICtrlCalendarPanel>(false);
         RefreshCalendar();
     }
@@ -341,14 +340,12 @@ public class Calendar : MonoBehaviour
         // DateTime.Parse or it throws.
         if (string.IsNullOrEmpty(str))
         {
-            int dayt = DateTime.Now.Day;
-            _curDay = dayt;
+            _curDay = DateTime.Now.Day;
             _dateTime = System.DateTime.Now;
         }
         else
         {
-            int day = DateTime.Parse(str).Day;
-            _curDay = day;
+            _curDay = DateTime.Parse(str).Day;
             _dateTime = DateTime.Parse(str);
         }
         RefreshCalendar();
