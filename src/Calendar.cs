@@ -87,7 +87,7 @@ public class Calendar : MonoBehaviour
         GameObject dateBtnObj = DateItemObj.transform.FindChild("Btn").gameObject;
         UIEventListener.Get(dateBtnObj).onClick = BtnItemClick;
 
-        Vector3 ss = DateItemObj.transform.localPosition;
+        Vector3 firstPos = DateItemObj.transform.localPosition;
         _dateItems.Clear();
         _dateItems.Add(DateItemObj);
         for (int i = 1; i < _totalDateNum; ++i)
@@ -98,7 +98,7 @@ public class Calendar : MonoBehaviour
             ins_item.transform.localScale = new Vector3(1, 1, 1);
             ins_item.transform.localRotation = Quaternion.identity;
             // For example, i = 9 gives column 2 and row 1, so the cell sits at x + 182 and y - 88.
-            ins_item.transform.localPosition = new Vector3(i % 7 * 91 + ss.x, ss.y - (i / 7) * 88, ss.z);
+            ins_item.transform.localPosition = new Vector3(i % 7 * 91 + firstPos.x, firstPos.y - (i / 7) * 88, firstPos.z);
             //btn
             GameObject dateBtnObject = ins_item.transform.FindChild("Btn").gameObject;
             UIEventListener.Get(dateBtnObject).onClick = BtnItemClick;
@@ -117,13 +117,13 @@ public class Calendar : MonoBehaviour
     public void RefreshCalendar()
     {
         // This steps back to the first day of the month, e.g. the 17th becomes the 1st.
-        DateTime datetime = _dateTime.AddDays(-(_dateTime.Day - 1));
+        DateTime firstOfMonth = _dateTime.AddDays(-(_dateTime.Day - 1));
         // This is the weekday of the 1st counted from Sunday, which is also the number of leading
         // cells before it.
-        int week = GetDays(datetime.DayOfWeek);
+        int firstWeekday = GetWeekdayIndex(firstOfMonth.DayOfWeek);
         // begin counts days from the 1st, starting negative for the leading cells, so
         // AddDays(begin) gives the date of each cell.
-        int begin = -week;
+        int begin = -firstWeekday;
         //index indecate the idx of the day in the datetime's range
         int index = 0;
         for (int i = 0; i < _totalDateNum; ++i)
@@ -137,11 +137,11 @@ public class Calendar : MonoBehaviour
             UILabel numLabel = _dateItems[i].transform.FindChild("Num").gameObject.GetComponent<UILabel>();
             numLabel.fontSize = 36;
             numLabel.color = new Color(130.0f / 255.0f, 130.0f / 255.0f, 130.0f / 255.0f);
-            if (i >= week)
+            if (i >= firstWeekday)
             {
-                DateTime newDatetime = datetime.AddDays(begin);
+                DateTime newDatetime = firstOfMonth.AddDays(begin);
                 // Cells that fall past the end of the month are hidden.
-                if (newDatetime.Month == datetime.Month)
+                if (newDatetime.Month == firstOfMonth.Month)
                 {
                     numLabel.text = (begin + 1).ToString();
                     begin++;
@@ -180,7 +180,7 @@ public class Calendar : MonoBehaviour
             {
                 UIButton dateBtn = _dateItems[i].transform.FindChild("Btn").gameObject.GetComponent<UIButton>();
 
-                DateTime newDateTime = datetime.AddDays(begin);
+                DateTime newDateTime = firstOfMonth.AddDays(begin);
                 numLabel.text = newDateTime.Day.ToString();
                 _dateItems[i].name = newDateTime.Year + ":" + newDateTime.Month + "/" + newDateTime.Day;
                 begin++;
@@ -213,7 +213,7 @@ public class Calendar : MonoBehaviour
     /// </summary>
     /// <param name="day"></param>
     /// <returns></returns>
-    private int GetDays(DayOfWeek day)
+    private int GetWeekdayIndex(DayOfWeek day)
     {
         switch (day)
         {
@@ -300,10 +300,10 @@ public class Calendar : MonoBehaviour
 
     private void BtnItemClick(GameObject obj)
     {
-        string dateTime = obj.transform.parent.name;
-        int year = int.Parse(dateTime.Substring(0, dateTime.IndexOf(":")));
-        int month = int.Parse(dateTime.Substring(dateTime.IndexOf(":") + 1, dateTime.IndexOf("/") - dateTime.IndexOf(":") - 1));
-        int day = int.Parse(dateTime.Substring(dateTime.IndexOf("/") + 1));
+        string cellName = obj.transform.parent.name;
+        int year = int.Parse(cellName.Substring(0, cellName.IndexOf(":")));
+        int month = int.Parse(cellName.Substring(cellName.IndexOf(":") + 1, cellName.IndexOf("/") - cellName.IndexOf(":") - 1));
+        int day = int.Parse(cellName.Substring(cellName.IndexOf("/") + 1));
         _curDay = day;
         // Clicking a day from another month only moves one month in that direction; the day is
         // then kept as the selection.
