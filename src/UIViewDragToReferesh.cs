@@ -177,23 +177,23 @@ public class UIViewDragToReferesh : MonoBehaviour
     /// 保存上次刷新的时间
     /// </summary>
     /// <returns></returns>
-   string CalculateLastRefreshTime(string r)
+   string CalculateLastRefreshTime(string keySuffix)
     {
         DateTime date1 = DateTime.Now;
         // The key is per list: "lastRefreshTime" plus the caller's suffix.
-        string r_NoticeTime = PlayerPrefs.GetString("lastRefreshTime" + r);//保存上次的刷新时间
+        string savedTime = PlayerPrefs.GetString("lastRefreshTime" + keySuffix);//保存上次的刷新时间
 
         //如果是第一次进入刷新，设置为空字符
-        if (r_NoticeTime == string.Empty)
+        if (savedTime == string.Empty)
         {
             // The first call for a key saves the time and returns null, leaving the label empty.
-            PlayerPrefs.SetString("lastRefreshTime" + r, date1.ToString());
+            PlayerPrefs.SetString("lastRefreshTime" + keySuffix, date1.ToString());
             return null;
         }
         //也要保存当前的刷新时间
-        PlayerPrefs.SetString("lastRefreshTime" + r, date1.ToString());
+        PlayerPrefs.SetString("lastRefreshTime" + keySuffix, date1.ToString());
         // The time is written and read back with the device culture's default DateTime format.
-        DateTime date2 = DateTime.Parse(r_NoticeTime);
+        DateTime date2 = DateTime.Parse(savedTime);
         TimeSpan interval = date1 - date2;
 
         // 30 seconds gives "刚刚", 45 minutes gives "45分钟以前", 5 hours gives the earlier time as
