@@ -39,8 +39,7 @@ namespace E
                     return 180;
                 }
 
-                int hieght = 180;
-                return hieght;
+                return 180;
             }
         }
 

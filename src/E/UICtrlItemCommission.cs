@@ -35,8 +35,7 @@ namespace E
                     return 130;
                 }
 
-                int hieght = 130;
-                return hieght;
+                return 130;
             }
         }
 

@@ -35,8 +35,7 @@ namespace E
                 {
                     return 130;
                 }
-                int num = 130;
-                return num;
+                return 130;
             }
         }
 

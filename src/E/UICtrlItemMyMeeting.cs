@@ -30,8 +30,7 @@ namespace E
 			get
 			{
                 if (_data == null) return 160;
-                int height = 160;
-                return height;
+                return 160;
 			}
 		}
 		#endregion

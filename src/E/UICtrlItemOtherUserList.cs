@@ -37,8 +37,7 @@ namespace E
                 {
                     return 130;
                 }
-                int height = 130;
-                return height;
+                return 130;
             }
         }
 

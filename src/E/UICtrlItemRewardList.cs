@@ -32,8 +32,7 @@ namespace E
                 {
                     return 100;
                 }
-                int num = 100;
-                return num;
+                return 100;
             }
         }
 

@@ -27,8 +27,7 @@ namespace E
                 {
                     return 60;
                 }
-                int height = 60;
-                return height;
+                return 60;
             }
         }
         public int Width
