@@ -126,7 +126,7 @@ namespace E
 			// its own item below with From equal to To and no shadow.
 			for(int i = 0; i < posList.Count-1; i++ )
 			{
-				UICtrlItemChartLine countItemChartLine=countItemPool.GetItem( i, _cachedView.countItemRoot, new Vector3( i*pointInterval, 0) ) as UICtrlItemChartLine;
+				UICtrlItemChartLine countItemChartLine=countItemPool.GetItem( i, _cachedView.countItemRoot, new Vector3( i*pointInterval, 0) );
 				countItemChartLine.From=posList[i];
 				countItemChartLine.To=posList[i+1];
 				countItemChartLine.Data=indexMonthChartList[i];
@@ -135,7 +135,7 @@ namespace E
 			}
 			// Pool slots run 0..Count-1 in step with the points, each placed pointInterval apart
 			// along x.
-			UICtrlItemChartLine item=countItemPool.GetItem(posList.Count-1, _cachedView.countItemRoot, new Vector3( (posList.Count-1)*pointInterval, 0 ) ) as UICtrlItemChartLine;
+			UICtrlItemChartLine item=countItemPool.GetItem(posList.Count-1, _cachedView.countItemRoot, new Vector3( (posList.Count-1)*pointInterval, 0 ) );
 			item.From=posList[posList.Count-1];
 			item.To=posList[posList.Count-1];
 			item.Data=indexMonthChartList[posList.Count-1];
@@ -177,14 +177,14 @@ namespace E
 				return;
 			for(int i = 0; i < posList.Count-1; i++ )
 			{
-				UICtrlItemChartLine moneyItemChartLine=moneyItemPool.GetItem( i, _cachedView.moneyItemRoot, new Vector3( i*pointInterval, 0) ) as UICtrlItemChartLine;
+				UICtrlItemChartLine moneyItemChartLine=moneyItemPool.GetItem( i, _cachedView.moneyItemRoot, new Vector3( i*pointInterval, 0) );
 				moneyItemChartLine.From=posList[i];
 				moneyItemChartLine.To=posList[i+1];
 				moneyItemChartLine.DataMoney=indexMonthMoneyList[i];
 				moneyItemChartLine.ShowShadow();
 				moneyItemChartLine.UITrans.gameObject.SetActive(true);
 			}
-			UICtrlItemChartLine item=moneyItemPool.GetItem(posList.Count-1, _cachedView.moneyItemRoot, new Vector3( (posList.Count-1)*pointInterval, 0 ) ) as UICtrlItemChartLine;
+			UICtrlItemChartLine item=moneyItemPool.GetItem(posList.Count-1, _cachedView.moneyItemRoot, new Vector3( (posList.Count-1)*pointInterval, 0 ) );
 			item.From=posList[posList.Count-1];
 			item.To=posList[posList.Count-1];
 			item.DataMoney=indexMonthMoneyList[posList.Count-1];
@@ -297,7 +297,7 @@ namespace E
 			float factor = 0;
 			// Same scaling as the count chart: the largest commission maps to y=280, and a max of
 			// 0 forces a factor of 1.
-			factor=(float)data[data.Count-1]/280;
+			factor=data[data.Count-1]/280;
 			_cachedView.moneyShadow.MaxCount=data[data.Count-1];
 			if(factor==0){
 				factor =1;
@@ -306,10 +306,10 @@ namespace E
 			for (int i=0;i<6; i++ ) {
 				_cachedView.moneytimes[i].text=indexmoneyinfo[i].time;
 				_cachedView.moneyshowValue[i].text=indexmoneyinfo[i].money.ToString();
-				_cachedView.moneypionts[i].localPosition=new Vector3(_cachedView.moneypionts[i].localPosition.x,(float)indexmoneyinfo[i].money/factor,0);
-				_cachedView.moneylines[i].transform.localPosition=new Vector3(_cachedView.moneylines[i].transform.localPosition.x,(float)indexmoneyinfo[i].money/factor,0);
+				_cachedView.moneypionts[i].localPosition=new Vector3(_cachedView.moneypionts[i].localPosition.x,indexmoneyinfo[i].money/factor,0);
+				_cachedView.moneylines[i].transform.localPosition=new Vector3(_cachedView.moneylines[i].transform.localPosition.x,indexmoneyinfo[i].money/factor,0);
 				float opposite=95;
-				float adjacent =(float)indexmoneyinfo[i].money/factor-(float)indexmoneyinfo[i+1].money/factor;
+				float adjacent =indexmoneyinfo[i].money/factor-indexmoneyinfo[i+1].money/factor;
 				float targetAngleZ = Mathf.Atan2(adjacent, opposite)*Mathf.Rad2Deg;
 				float hypotenuse=Mathf.Sqrt(Mathf.Pow(adjacent, 2)+Mathf.Pow(opposite, 2))+1;
 				if(hypotenuse<0){
@@ -321,7 +321,7 @@ namespace E
 			}
 
 			_cachedView.moneyshowValue[6].text=indexmoneyinfo[6].money.ToString();
-			_cachedView.moneypionts[6].localPosition=new Vector3(_cachedView.moneypionts[6].localPosition.x,(float)indexmoneyinfo[6].money/factor,0);
+			_cachedView.moneypionts[6].localPosition=new Vector3(_cachedView.moneypionts[6].localPosition.x,indexmoneyinfo[6].money/factor,0);
 		}
 
 		public void OnClickMyActivity()

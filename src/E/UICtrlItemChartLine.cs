@@ -50,7 +50,7 @@ namespace E
 			// The sprite stands vertical at 0 degrees, hence the +90. Its height is the segment
 			// length plus 1 pixel, e.g. from (0,0) to (95,0) gives 96 at 90 degrees.
 			float targetAngleZ=Mathf.Atan2(yDelt, xDelt)*Mathf.Rad2Deg+90;
-			float hypotenuse=(float)Mathf.Sqrt(Mathf.Pow(yDelt, 2)+Mathf.Pow(xDelt, 2))+1;
+			float hypotenuse=Mathf.Sqrt(Mathf.Pow(yDelt, 2)+Mathf.Pow(xDelt, 2))+1;
 			if(hypotenuse<0){
 				hypotenuse=0;
 			}
@@ -79,7 +79,7 @@ namespace E
 			float xDelt= _to.x-_from.x;
 			float yDelt=_to.y-_from.y;
 			float targetAngleZ=Mathf.Atan2(yDelt, xDelt)*Mathf.Rad2Deg+90;
-			float hypotenuse=(float)Mathf.Sqrt(Mathf.Pow(yDelt, 2)+Mathf.Pow(xDelt, 2))+1;
+			float hypotenuse=Mathf.Sqrt(Mathf.Pow(yDelt, 2)+Mathf.Pow(xDelt, 2))+1;
 			if(hypotenuse<0){
 				hypotenuse=0;
 			}

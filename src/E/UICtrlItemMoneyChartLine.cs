@@ -43,7 +43,7 @@ namespace E
 			// +90 turns the vertical sprite onto the segment's direction; the length is the
 			// hypotenuse plus 1 pixel.
 			float targetAngleZ=Mathf.Atan2(yDelt, xDelt)*Mathf.Rad2Deg+90;
-			float hypotenuse=(float)Mathf.Sqrt(Mathf.Pow(yDelt, 2)+Mathf.Pow(xDelt, 2))+1;
+			float hypotenuse=Mathf.Sqrt(Mathf.Pow(yDelt, 2)+Mathf.Pow(xDelt, 2))+1;
 			if(hypotenuse<0){
 				hypotenuse=0;
 			}
