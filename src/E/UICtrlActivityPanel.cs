@@ -11,7 +11,7 @@ namespace E
     [UICtrlBase]
     public class UICtrlActivityPanel : UICtrlViewRelateBase<UIViewActivityPanel>
     {
-        private UIItemPool<UICtrlItemActivity> _activityItemPoll = new UIItemPool<UICtrlItemActivity>();
+        private UIItemPool<UICtrlItemActivity> _activityItemPool = new UIItemPool<UICtrlItemActivity>();
 
         public UICtrlActivityPanel()
         {
@@ -120,13 +120,13 @@ namespace E
             List<IActivityInfo>  list = AppManager.Instance.ActivityData. MyActivityLsit;
 
             // Hides every pooled row first, so any rows past the new list length stay hidden.
-            _activityItemPoll.SetActive(false);
+            _activityItemPool.SetActive(false);
             int index = 0;
             Vector3 pos = Vector3.zero;
 
             while (index < list.Count)
             {
-                UICtrlItemActivity item = _activityItemPoll.GetItem(index, _cachedView.itemRoot, pos);
+                UICtrlItemActivity item = _activityItemPool.GetItem(index, _cachedView.itemRoot, pos);
                 // myId is the 1-based display position, rewritten on every rebuild. For example,
                 // the third row shows 3.
                 list[index].myId = index + 1;

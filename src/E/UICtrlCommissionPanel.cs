@@ -12,7 +12,7 @@ namespace E
     {
         private static UICtrlCommissionPanel _instance;
 
-        private UIItemPool<UICtrlItemCommission> _commissionItemPoll = new UIItemPool<UICtrlItemCommission>();
+        private UIItemPool<UICtrlItemCommission> _commissionItemPool = new UIItemPool<UICtrlItemCommission>();
 
         public UICtrlCommissionPanel()
         {
@@ -157,12 +157,12 @@ namespace E
                 _cachedView.DateTips.gameObject.SetActive(true);
             }
 
-            _commissionItemPoll.SetActive(false);
+            _commissionItemPool.SetActive(false);
             int index = 0;
             Vector3 pos = Vector3.zero;
             while (index < list.Count)
             {
-                UICtrlItemCommission item = _commissionItemPoll.GetItem(index, _cachedView.ItemRoot, pos);
+                UICtrlItemCommission item = _commissionItemPool.GetItem(index, _cachedView.ItemRoot, pos);
                 list[index].myId = index + 1;
                 item.Data = list[index];
                 // The last row loses its divider only when the server reports no more pages.
