@@ -260,10 +260,10 @@ namespace E
 				// 95 is the horizontal step between points. Each line is rotated by atan2(rise,
 				// 95) and widened to the hypotenuse plus 1 pixel so neighbouring segments meet;
 				// e.g. a rise of 0 gives width 96 and angle 0.
-				float opposite=95;
-				float adjacent =(float)IndexChartInfo[i].count/factor-(float)IndexChartInfo[i+1].count/factor;
-				float targetAngleZ = Mathf.Atan2(adjacent, opposite)*Mathf.Rad2Deg;
-				float hypotenuse=Mathf.Sqrt(Mathf.Pow(adjacent, 2)+Mathf.Pow(opposite, 2))+1;
+				float adjacent=95;
+				float opposite =(float)IndexChartInfo[i].count/factor-(float)IndexChartInfo[i+1].count/factor;
+				float targetAngleZ = Mathf.Atan2(opposite, adjacent)*Mathf.Rad2Deg;
+				float hypotenuse=Mathf.Sqrt(Mathf.Pow(opposite, 2)+Mathf.Pow(adjacent, 2))+1;
 				if(hypotenuse<0){
 					hypotenuse=0;
 				}
@@ -308,10 +308,10 @@ namespace E
 				_cachedView.moneyshowValue[i].text=indexmoneyinfo[i].money.ToString();
 				_cachedView.moneypionts[i].localPosition=new Vector3(_cachedView.moneypionts[i].localPosition.x,indexmoneyinfo[i].money/factor,0);
 				_cachedView.moneylines[i].transform.localPosition=new Vector3(_cachedView.moneylines[i].transform.localPosition.x,indexmoneyinfo[i].money/factor,0);
-				float opposite=95;
-				float adjacent =indexmoneyinfo[i].money/factor-indexmoneyinfo[i+1].money/factor;
-				float targetAngleZ = Mathf.Atan2(adjacent, opposite)*Mathf.Rad2Deg;
-				float hypotenuse=Mathf.Sqrt(Mathf.Pow(adjacent, 2)+Mathf.Pow(opposite, 2))+1;
+				float adjacent=95;
+				float opposite =indexmoneyinfo[i].money/factor-indexmoneyinfo[i+1].money/factor;
+				float targetAngleZ = Mathf.Atan2(opposite, adjacent)*Mathf.Rad2Deg;
+				float hypotenuse=Mathf.Sqrt(Mathf.Pow(opposite, 2)+Mathf.Pow(adjacent, 2))+1;
 				if(hypotenuse<0){
 					hypotenuse=0;
 				}
