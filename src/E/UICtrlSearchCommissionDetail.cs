@@ -214,7 +214,7 @@ namespace E
             }
             // The grade and show type pickers share one pop list. The items are placed in
             // CommonData before it opens, and the two flags below record which field asked.
-            OtherData daya = AppManager.Instance.CommonData;
+            OtherData data = AppManager.Instance.CommonData;
             List<string> popListItemContens = new List<string>();
             popListItemContens.Add("全部用户");
             popListItemContens.Add("普通用户");
@@ -223,7 +223,7 @@ namespace E
             popListItemContens.Add("金牌代理");
             // The list order here differs from the grade codes; UserGrade maps by text, so
             // reordering is harmless.
-            daya.popListItemContens = popListItemContens;
+            data.popListItemContens = popListItemContens;
             GUIFrontUIManager.Instance.OpenUI<UICtrlPopList>(null, false);
             IsGrade = true;
             IsType = false;
@@ -236,11 +236,11 @@ namespace E
             {
                 return;
             }
-            OtherData daya = AppManager.Instance.CommonData;
+            OtherData data = AppManager.Instance.CommonData;
             List<string> popListItemContens = new List<string>();
             popListItemContens.Add("交易汇总");
             popListItemContens.Add("交易明细");
-            daya.popListItemContens = popListItemContens;
+            data.popListItemContens = popListItemContens;
             GUIFrontUIManager.Instance.OpenUI<UICtrlPopList>(null, false);
             IsGrade = false;
             IsType = true;
