@@ -16,7 +16,7 @@ namespace E
         /// every criterion is null.
         /// </summary>
         string[] list=new string[7];
-        private UIItemPool<UICtrlItemCommission> _commissionUserItemPoll = new UIItemPool<UICtrlItemCommission>();
+        private UIItemPool<UICtrlItemCommission> _commissionUserItemPool = new UIItemPool<UICtrlItemCommission>();
         public UICtrlSearchCommissionResultDetail()
         {
 
@@ -120,11 +120,11 @@ namespace E
             List<ICommissionInfo> data = AppManager.Instance.CommissiomData.GetCommissiomList(ICommissiomType.SearchCommissiom);
             int count = 0;
             // Hides every pooled item first; items beyond the new count stay hidden.
-            _commissionUserItemPoll.SetActive(false);
+            _commissionUserItemPool.SetActive(false);
             Vector3 itemPos = Vector3.zero;
             for (; count < data.Count; count++)
             {
-                UICtrlItemCommission item = _commissionUserItemPoll.GetItem(count, _cachedView.ItemRoot, itemPos);
+                UICtrlItemCommission item = _commissionUserItemPool.GetItem(count, _cachedView.ItemRoot, itemPos);
                 // Display numbering is 1-based: the first row gets myId 1.
                 data[count].myId = count + 1;
                 item.Data = data[count];
