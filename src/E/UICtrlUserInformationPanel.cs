@@ -208,7 +208,7 @@ namespace E
             if (_cachedView.editorButton.text == "编辑")
             {
                 // Turns on input colliders and backgrounds so the fields can be typed in.
-                IsAbleQqWeixinEmail();
+                EnableQqWeixinEmail();
                 _cachedView.qqLabel.alignment = NGUIText.Alignment.Left;
                 _cachedView.weixinLabel.alignment = NGUIText.Alignment.Left;
                 _cachedView.emailLabel.alignment = NGUIText.Alignment.Left;
@@ -360,10 +360,10 @@ namespace E
             _cachedView.emailLabel.text = string.Empty;
 
             // Leaves the inputs locked because the page opens in view mode.
-            IsEnableQqWeixinEmail();
+            DisableQqWeixinEmail();
         }
 
-        private void IsAbleQqWeixinEmail()
+        private void EnableQqWeixinEmail()
         {
             _cachedView.qq.GetComponent<BoxCollider>().enabled = true;
             _cachedView.qqBg.gameObject.SetActive(true);
@@ -373,7 +373,7 @@ namespace E
             _cachedView.emailBg.gameObject.SetActive(true);
         }
 
-        private void IsEnableQqWeixinEmail()
+        private void DisableQqWeixinEmail()
         {
             _cachedView.qq.GetComponent<BoxCollider>().enabled = false;
             _cachedView.qqBg.gameObject.SetActive(false);
