@@ -49,7 +49,7 @@ namespace E
             RecoverItem();
 
             RecoverPanel();
-            ReconverInfo();
+            RecoverInfo();
             // Rows follow the contacts held now (none after a log out) until the reply redraws them.
             UpdateContact();
             return true;
@@ -202,7 +202,7 @@ namespace E
 		{
             MeetingManager.Instance.OpenMyMeetingPanel();
 		}
-        private void ReconverInfo()
+        private void RecoverInfo()
         {
             if(contactPeopleInfo!=null)
             {
