@@ -104,10 +104,10 @@ namespace E
             Vector3 yPos = Vector3.zero;
             for (int i = 0; i < dataInfo.Count; i++)
             {
-                UICtrlItemMyMeeting _myMeetingItem = _myMeetingItemPool.GetItem(i, _cachedView.ItemRoot, yPos);
-                _myMeetingItem.Data = dataInfo[i];
+                UICtrlItemMyMeeting item = _myMeetingItemPool.GetItem(i, _cachedView.ItemRoot, yPos);
+                item.Data = dataInfo[i];
                 // Rows are stacked downward from zero by each row's height.
-                yPos += Vector3.down * _myMeetingItem.Height;
+                yPos += Vector3.down * item.Height;
             }
         }
         #region
