@@ -23,7 +23,7 @@ namespace E
 		/// A grade label's index in these lists decides the grade code sent by GradeCommon, so
 		/// reordering them changes the query.
 		/// </summary>
-		List<string> items_0 = new List<string>() {
+		List<string> brokerGrades = new List<string>() {
 			"普通用户",
 			"二级经纪商",
 			"一级经纪商",
@@ -31,7 +31,7 @@ namespace E
 			"全部用户"
 		};
 
-		List<string> items_1 = new List<string> (){
+		List<string> agentGrades = new List<string> (){
 			"普通用户",
 			"二级代理",
 			"一级代理",
@@ -39,7 +39,7 @@ namespace E
 			"全部用户"
 		};
 
-		List<string> items_2 = new List<string> (){
+		List<string> partnerGrades = new List<string> (){
 			"普通投资人",
 			"二级经纪商",
 			"一级经纪商",
@@ -183,16 +183,16 @@ namespace E
 		}
 		
 		/// <summary>
-		/// Maps a grade label to its code for the current team. For items_0 and items_1, the label
-		/// at index i maps to code i, except "all users" at index 4, which maps to 5. For items_2,
+		/// Maps a grade label to its code for the current team. For brokerGrades and agentGrades, the label
+		/// at index i maps to code i, except "all users" at index 4, which maps to 5. For partnerGrades,
 		/// indices 4 to 7 map to 5 to 8, and indices 0 to 3 stay at 0. An unmatched label, or an
 		/// unlisted team, gives 0.
 		/// </summary>
 		public int GradeCommon(string str){
 			int userGrade = 0;
 			if (teamId == "0000" || teamId == "5888" || teamId == "1000" || teamId == "5332") {
-				for (int i = 0; i < items_0.Count; i++) {
-					if (str == items_0 [i]) {
+				for (int i = 0; i < brokerGrades.Count; i++) {
+					if (str == brokerGrades [i]) {
 						if (i == 4) {
 							userGrade = 5;
 						} else {
@@ -202,8 +202,8 @@ namespace E
 					}
 				}
 			} else if (teamId == "5012") {
-				for (int i = 0; i < items_1.Count; i++) {
-					if (str == items_1 [i]) {
+				for (int i = 0; i < agentGrades.Count; i++) {
+					if (str == agentGrades [i]) {
 						if (i == 4) {
 							userGrade = 5;
 						} else {
@@ -213,8 +213,8 @@ namespace E
 					}
 				}
 			} else if (teamId == "1008") {
-                for(int i = 0;i < items_2.Count;i++) {
-                    if (str == items_2[i]) {
+                for(int i = 0;i < partnerGrades.Count;i++) {
+                    if (str == partnerGrades[i]) {
                         if(i >= 4) {
                             userGrade = i + 1;
                         }
@@ -401,25 +401,25 @@ namespace E
 		/// </summary>
 		public void UpdateUserGrade(string teamid){
 			if (teamid == "0000" || teamid == "5888" || teamid == "1000" || teamid == "5332") {
-				_cachedView.UserGradeChoice.items = items_0;
+				_cachedView.UserGradeChoice.items = brokerGrades;
 			}
 			if (teamid == "5012"){
-				_cachedView.UserGradeChoice.items = items_1;
+				_cachedView.UserGradeChoice.items = agentGrades;
 			}
 			if (teamid == "1008"){
-				_cachedView.UserGradeChoice.items = items_2;
+				_cachedView.UserGradeChoice.items = partnerGrades;
 			}
 		}
 
 		public void UpdatePopListContents(){
 			if (teamId == "0000" || teamId == "5888" || teamId == "1000" || teamId == "5332") {
-				AppManager.Instance.CommonData.popListItemContens = items_0;
+				AppManager.Instance.CommonData.popListItemContens = brokerGrades;
 			}
 			if (teamId == "5012"){
-				AppManager.Instance.CommonData.popListItemContens = items_1;
+				AppManager.Instance.CommonData.popListItemContens = agentGrades;
 			}
 			if (teamId == "1008"){
-				AppManager.Instance.CommonData.popListItemContens = items_2;
+				AppManager.Instance.CommonData.popListItemContens = partnerGrades;
 			}
 		}
 
