@@ -33,9 +33,7 @@ namespace E
                 {
                     return 100;
                 }
-                int height = 100;
-
-                return height;
+                return 100;
             }
         }
 
