@@ -86,19 +86,19 @@ namespace E
             for (int i = 0; i < msg.list.Count; i++)//遍历
             {
                 IActivityInfo activityInfo = msg.list[i];
-                bool hasItem = true;
+                bool isAdd = true;
                 // Merges duplicate ids only within this reply, into the first one seen. Entries
                 // already in _myActivityList are not checked before appending.
                 for (int j = 0; j < list.Count; j++)
                 {
                     if (list[j].id == activityInfo.id)
                     {
-                        hasItem = false;
+                        isAdd = false;
                         list[j].Copy(activityInfo);
                         break;
                     }
                 }
-                if (hasItem)
+                if (isAdd)
                 {
                     list.Add(activityInfo);
                 }

@@ -32,8 +32,8 @@ public class ItemDrawShadow : MonoBehaviour {
 			meshFilter=(MeshFilter)this.gameObject.GetComponent(typeof(MeshFilter));
 			Mesh mesh=meshFilter.mesh;
 			Vector3[] vertices=new Vector3[VERTICES_COUNT];
-			int m_vector=VERTICES_COUNT-2;
-			int[] triangles=new  int[m_vector*3];
+			int triangleCount=VERTICES_COUNT-2;
+			int[] triangles=new  int[triangleCount*3];
 			for(int i=0; i<2;i++)
 			{
 					if(i==0)

@@ -111,17 +111,17 @@ namespace E
         /// </summary>
         public void UpdateMyOtherUserList(PK_SC_GetMyOtherUser msg)
         {
-            IUserType tpye;
+            IUserType type;
             // A response with t == 2 belongs to a search; any other value fills the plain list.
             if (msg.t == 2)
             {
-                tpye = IUserType.OtherUserResult;
+                type = IUserType.OtherUserResult;
             }
             else
             {
-                tpye = IUserType.OtherUser;
+                type = IUserType.OtherUser;
             }
-            List<IUserInfo> list = GetOtherUserList(tpye);
+            List<IUserInfo> list = GetOtherUserList(type);
 
             // A refresh (upOrDown true) replaces the list only when the response carries at least
             // one non-null item, so an empty refresh keeps the old rows.
@@ -139,28 +139,28 @@ namespace E
             for (int i = 0; i < msg.list.Count; i++)
             {
                 IUserInfo data = msg.list[i];
-                bool isFind = true;
+                bool isAdd = true;
                 for (int j = 0; j < list.Count; j++)
                 {
                     if (list[j].uid == data.uid)
                     {
-                        isFind = false;
+                        isAdd = false;
                         list[j].Copy(data);
                         break;
                     }
                 }
-                if (isFind)
+                if (isAdd)
                 {
                     list.Add(data);
                 }
             }
-            if (_hasMoreUser.ContainsKey(tpye))
+            if (_hasMoreUser.ContainsKey(type))
             {
-                _hasMoreUser[tpye] = msg.hasMore;
+                _hasMoreUser[type] = msg.hasMore;
             }
             else
             {
-                _hasMoreUser.Add(tpye, msg.hasMore);
+                _hasMoreUser.Add(type, msg.hasMore);
             }
             // Search results open the result panel only while the search screen is active. A late
             // search response otherwise just updates the cached list.
@@ -195,8 +195,8 @@ namespace E
         public void SendSearchUserDetails(string UserAccount, string UserName, string UserPhone, string startTime, string endTime,
             int otherusernum, int Reviewed, int Signed, int UserGrade, Action action = null)
         {
-            IUserType tpye = IUserType.OtherUserResult;
-            List<IUserInfo> list = GetOtherUserList(tpye);
+            IUserType type = IUserType.OtherUserResult;
+            List<IUserInfo> list = GetOtherUserList(type);
             // A new search empties the old result list first, so its first page starts from a
             // clean list. The request asks for offset 0 and page size 20 with t = 2.
             list.Clear();
@@ -209,8 +209,8 @@ namespace E
         /// </summary>
         public void SendMoreSearchResults(Action action = null)
         {
-            IUserType tpye = IUserType.OtherUserResult;
-            List<IUserInfo> list = GetOtherUserList(tpye);
+            IUserType type = IUserType.OtherUserResult;
+            List<IUserInfo> list = GetOtherUserList(type);
             // Paging is keyed on the uid of the last cached row, or 0 when the list is empty.
             // Because the merge keeps server order, this is the last row the server sent.
             int id = list.Count > 0 ? list[list.Count - 1].uid : 0;
@@ -234,8 +234,8 @@ namespace E
         /// </summary>
         public void SendGetMyOtherUser(Action action = null)
         {
-            IUserType tpye = IUserType.OtherUser;
-            List<IUserInfo> list = GetOtherUserList(tpye);
+            IUserType type = IUserType.OtherUser;
+            List<IUserInfo> list = GetOtherUserList(type);
 
             // The list is cleared before the request goes out, so the screen is empty until the
             // first 20 rows arrive.
@@ -251,8 +251,8 @@ namespace E
         /// </summary>
         public void SendGetMoreOtherUser(Action action = null)
         {
-            IUserType tpye = IUserType.OtherUser;
-            List<IUserInfo> list = GetOtherUserList(tpye);
+            IUserType type = IUserType.OtherUser;
+            List<IUserInfo> list = GetOtherUserList(type);
             // Later pages ask for 15 rows after the last cached uid, using the same fixed filters
             // as the first page.
             int id = list.Count > 0 ? list[list.Count - 1].uid : 0;

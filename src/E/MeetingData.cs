@@ -93,22 +93,22 @@ namespace E
             }
             for (int i = 0; i < msg.list.Count; i++)
             {
-                IMyMeetingInfo tem = msg.list[i];
+                IMyMeetingInfo info = msg.list[i];
                 bool hasGot = false;
                 for (int j = 0; j < milist.Count; j++)
                 {
                     // A matching id is updated in place through Copy rather than added twice.
-                    if (milist[j].id == tem.id)
+                    if (milist[j].id == info.id)
                     {
                         hasGot = true;
-                        milist[j].Copy(tem);
+                        milist[j].Copy(info);
                         break;
                     }
                 }
 
                 if (!hasGot)
                 {
-                    milist.Add(tem);
+                    milist.Add(info);
                 }
                 _hasMore = msg.hasMore;
                 Messenger.Broadcast("UpdateMeetingItem");
@@ -138,21 +138,21 @@ namespace E
             }
             for (int i = 0; i < msg.list.Count; i++)
             {
-                IContactPeopleInfo tem = msg.list[i];
+                IContactPeopleInfo info = msg.list[i];
                 bool hasGot = false;
                 for (int j = 0; j < milist.Count; j++)
                 {
-                    if (milist[j].id == tem.id)
+                    if (milist[j].id == info.id)
                     {
                         hasGot = true;
-                        milist[j].Copy(tem);
+                        milist[j].Copy(info);
                         break;
                     }
                 }
 
                 if (!hasGot)
                 {
-                    milist.Add(tem);
+                    milist.Add(info);
                 }
             }
             Messenger.Broadcast("UpdateContactPeople");
@@ -183,12 +183,12 @@ namespace E
         /// <summary>
         /// 发送获取更多会议列表
         /// </summary>
-        public void SendGetMoreMeetingList(Action aciton = null)
+        public void SendGetMoreMeetingList(Action action = null)
         {
             // The id of the last loaded meeting is the cursor for the next 20. The list must not
             // be empty here.
             int id = _myMeetingItemListInfo[_myMeetingItemListInfo.Count - 1].id;
-            HttpNetworkManager.Instance.SendGetMeetingList(id, 20, aciton);
+            HttpNetworkManager.Instance.SendGetMeetingList(id, 20, action);
         }
 
         /// <summary>

@@ -137,22 +137,22 @@ namespace E
             }
             for (int i = 0; i < msg.list.Count; i++)
             {
-                IMessageInfo tem = msg.list[i];
+                IMessageInfo info = msg.list[i];
                 // true means "not yet in the list". A known id is updated in place and not added.
-                bool hasGot = true;
+                bool isAdd = true;
                 for (int j = 0; j < milist.Count; j++)
                 {
-                    if (milist[j].id == tem.id)
+                    if (milist[j].id == info.id)
                     {
-                        hasGot = false;
-                        milist[j].Copy(tem);
+                        isAdd = false;
+                        milist[j].Copy(info);
                         break;
                     }                  
                 }
 
-                if (hasGot)
+                if (isAdd)
                 {
-                    milist.Add(tem);
+                    milist.Add(info);
                 }
             }
             _myMessageMore = msg.hasmore;

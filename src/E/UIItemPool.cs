@@ -122,9 +122,9 @@ namespace E
         /// 插入一个Item实例
         /// </summary>
         /// <param name="item"></param>
-        public void Insert(int num, T item)
+        public void Insert(int index, T item)
         {
-            _itemList.Insert(num, item);
+            _itemList.Insert(index, item);
         }
 
         /// <summary>
