@@ -104,7 +104,7 @@ namespace E
                 this._version++;
                 this.Start();
                 // The logged number counts from five: after the decrement, _retryTimes 4 prints 1.
-                TKLog.Log("Retry:" + this._path + " RetryTimes : " + ((short)(5 - this._retryTimes)), new object[0]);
+                TKLog.Log("Retry:" + this._path + " RetryTimes : " + (5 - this._retryTimes));
                 return true;
             }
             return false;

@@ -21,20 +21,14 @@ namespace E
         {
             get
             {
-                CommissionManager ui;
                 if (_instance == null)
                 {
                     // Looked up lazily and cached; if GetUI returns null, the next access tries
                     // again.
-                    ui = GUIManager.Instance.GetUI<CommissionManager>();
-                    _instance = ui;
-                }
-                else
-                {
-                    ui = _instance;
+                    _instance = GUIManager.Instance.GetUI<CommissionManager>();
                 }
 
-                return ui;
+                return _instance;
             }
         }
 

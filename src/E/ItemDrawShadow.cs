@@ -29,7 +29,7 @@ public class ItemDrawShadow : MonoBehaviour {
 	}
 	void DrawAccountShadow()
 	{
-			meshFilter=(MeshFilter)this.gameObject.GetComponent(typeof(MeshFilter));
+			meshFilter=this.gameObject.GetComponent<MeshFilter>();
 			Mesh mesh=meshFilter.mesh;
 			Vector3[] vertices=new Vector3[VERTICES_COUNT];
 			int triangleCount=VERTICES_COUNT-2;

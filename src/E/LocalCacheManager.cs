@@ -75,8 +75,7 @@ public class LocalCacheManager
         // same to callers.
         try
         {
-            string str = data[key].ToString();
-            return str;
+            return data[key].ToString();
         }
         catch (Exception)
         {

@@ -68,8 +68,7 @@ namespace E
             if (_curPanel == IMessagePanel.None) OpenMessagePanel();
 
             // Refreshes even when the list panel was already open.
-            UICtrlMyMessagePanel ctrl = GUIManager.Instance.GetUI<UICtrlMyMessagePanel>();
-            ctrl.OnRefreshHandler();
+            GUIManager.Instance.GetUI<UICtrlMyMessagePanel>().OnRefreshHandler();
 
             return true;
         }

@@ -170,8 +170,7 @@ public class ResolutionManager
     public static Vector2 ScreenToUIScreen(Vector2 ori)
     {
         // Scales without recentring, so it suits sizes and deltas, not positions.
-        Vector2 pos = new Vector2(ori.x * _instance._screenToUIFactor.x, ori.y * _instance._screenToUIFactor.y);
-        return pos;
+        return new Vector2(ori.x * _instance._screenToUIFactor.x, ori.y * _instance._screenToUIFactor.y);
     }
 
 }
