@@ -48,7 +48,7 @@ namespace E
             _camera.clearFlags = CameraClearFlags.SolidColor;
             _camera.backgroundColor = Color.white;
             // Only layer 9 is rendered, so the photographed object must be on that layer.
-            _camera.cullingMask = 1 << 9;
+            _camera.cullingMask = 1 << (int)SceneLayer.GUI2DEffect;
             _camera.orthographicSize = 1.0f;
             _camera.orthographic = true;
             _camera.nearClipPlane = -2.0f;
