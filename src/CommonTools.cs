@@ -331,9 +331,9 @@ public class CommonTools {
     public static string GetDateTime(DateTime date)
     {
         DateTime nowDate = DateTime.Now;
-        TimeSpan curNowDate = new TimeSpan(nowDate.Ticks);
-        TimeSpan nowSpan = new TimeSpan(date.Ticks);
-        TimeSpan timeDiff = curNowDate.Subtract(nowSpan).Duration();
+        TimeSpan nowSpan = new TimeSpan(nowDate.Ticks);
+        TimeSpan dateSpan = new TimeSpan(date.Ticks);
+        TimeSpan timeDiff = nowSpan.Subtract(dateSpan).Duration();
 
         if (timeDiff.Days > 0)
         {
@@ -379,11 +379,11 @@ public class CommonTools {
     /// <returns></returns>
     public static string[] GetHtmlContentList(string sHtmlText)
     {
-        string SplitKey = Regex.Replace(sHtmlText, "<img.*?src=(['\"]?)(?<url>[^'\" ]+)(?=\\1)[^>]*>", new MatchEvaluator((Match m) =>
+        string markedText = Regex.Replace(sHtmlText, "<img.*?src=(['\"]?)(?<url>[^'\" ]+)(?=\\1)[^>]*>", new MatchEvaluator((Match m) =>
             {
                 return "*_#";
             }));
-        return SplitKey.Split(new string[] { "*_#" }, StringSplitOptions.RemoveEmptyEntries);
+        return markedText.Split(new string[] { "*_#" }, StringSplitOptions.RemoveEmptyEntries);
     }
     #endregion
     /// <summary>

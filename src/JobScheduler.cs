@@ -193,7 +193,7 @@ public class JobScheduler : MonoBehaviour
         // realtimeSinceStartup is unaffected by Time.timeScale; it is converted to whole
         // milliseconds.
         int currentRealTime = (int)(Time.realtimeSinceStartup * 1000);
-        int interval = currentRealTime - _lastRealTime;
+        int elapsedMs = currentRealTime - _lastRealTime;
 
         //执行JOB
         var itrJobs = _jobDict.GetEnumerator();
@@ -209,7 +209,7 @@ public class JobScheduler : MonoBehaviour
             }
             else
             {
-                data.LeftInterval -= interval;
+                data.LeftInterval -= elapsedMs;
             }
 
             //循环执行

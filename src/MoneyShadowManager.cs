@@ -27,7 +27,7 @@ public class MoneyShadowManager : MonoBehaviour
         set
         {
             _maxCount = value;
-            DrawAccountShadow();
+            DrawMoneyShadow();
         }
     }
 
@@ -38,7 +38,7 @@ public class MoneyShadowManager : MonoBehaviour
         set { _moneys = value; }
     }
 
-    private void DrawAccountShadow()
+    private void DrawMoneyShadow()
     {
         meshFilter = (MeshFilter)gameObject.GetComponent(typeof(MeshFilter));
         Mesh mesh = meshFilter.mesh;
