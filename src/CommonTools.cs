@@ -223,7 +223,7 @@ public class CommonTools {
 
         if (Math.Abs(num) >= 100000)
         {
-            return Math.Round(num * 1.0 / 10000, 2) + "万";
+            return Math.Round(num / 10000, 2) + "万";
 
         }
         else
@@ -238,7 +238,7 @@ public class CommonTools {
     public static string ProfitGetYi(double num)
     {
         if (Math.Abs(num) >= 100000000)
-            return Math.Round(num * 1.0 / 100000000, 2) + "亿";
+            return Math.Round(num / 100000000, 2) + "亿";
         else
             return ProfitGetWan(num);
     }
@@ -250,12 +250,12 @@ public class CommonTools {
     public static string GetTRUNC(double num)
     {
         if (Math.Abs(num) >= 100000000)
-            return Math.Truncate(num * 1.0 / 100000000).ToString();
+            return Math.Truncate(num / 100000000).ToString();
         else
         {
             if (Math.Abs(num) >= 100000 && Math.Abs(num) < 100000000)
             {
-                return Math.Truncate(num * 1.0 / 10000).ToString();
+                return Math.Truncate(num / 10000).ToString();
             }
             else
             {
@@ -275,12 +275,12 @@ public class CommonTools {
     public static string GetFRACPART(double num)
     {
         if (Math.Abs(num) >= 100000000)
-            return Math.Abs(num * 1.0 / 100000000 - Math.Truncate(num * 1.0 / 100000000)).ToString("F8").Substring(1, 3) + "亿";
+            return Math.Abs(num / 100000000 - Math.Truncate(num / 100000000)).ToString("F8").Substring(1, 3) + "亿";
         else
         {
             if (Math.Abs(num) >= 100000 && Math.Abs(num) < 100000000)
             {
-                return Math.Abs(num * 1.0 / 10000 - Math.Truncate(num * 1.0 / 10000)).ToString("F8").Substring(1, 3) + "万";
+                return Math.Abs(num / 10000 - Math.Truncate(num / 10000)).ToString("F8").Substring(1, 3) + "万";
             }
             else
             {
