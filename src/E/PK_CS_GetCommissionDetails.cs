@@ -17,9 +17,7 @@ namespace E
         /// </summary>
         public override string Encode()
         {
-            StringBuilder str = new StringBuilder();
-
-            return str.ToString();
+            return string.Empty;
         }
     }
 }

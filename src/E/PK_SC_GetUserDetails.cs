@@ -18,8 +18,7 @@ namespace E
         {
             // All user fields come from the nested "ru" object and are decoded into the
             // preallocated info.
-            JsonData outobj = res["ru"];
-            info.DecodeJson(outobj);
+            info.DecodeJson(res["ru"]);
         }
 
         public override void ProcessMsg()
