@@ -1,4 +1,4 @@
-// J11-J13 commissions: the Commission tab's list with its totals, the search (calendar, pop lists) and a record's details.
+// Commissions: the Commission tab's list with its totals, the search (calendar, pop lists) and a record's details.
 using System;
 using System.Linq;
 using E;

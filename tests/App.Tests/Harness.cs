@@ -1,4 +1,4 @@
-// Test harness shared by the job tests: the server stand-in in-process on a free loopback port with a fresh copy of the seed, and a phone built against it.
+// Test harness shared by the tests: the server stand-in in-process on a free loopback port with a fresh copy of the seed, and a phone built against it.
 using System;
 using System.IO;
 using System.Net;

@@ -1,4 +1,4 @@
-// J3 home dashboard, J4 its web shortcuts, J29 the in-app web page, J28 a notice from a push (issue 11).
+// Home dashboard, its web shortcuts, the in-app web page, a notice from a push.
 using System.Linq;
 using E;
 using UnityEngine;

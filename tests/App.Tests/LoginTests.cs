@@ -1,4 +1,4 @@
-// J1 log in: the login form through the app's own code against the server stand-in.
+// Log in: the login form through the app's own code against the server stand-in.
 using Xunit;
 
 namespace App.Tests

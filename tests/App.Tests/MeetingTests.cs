@@ -1,4 +1,4 @@
-// J14-J16 meetings: the Meeting tab's list, starting a meeting with contacts, and the chat room.
+// Meetings: the Meeting tab's list, starting a meeting with contacts, and the chat room.
 using System.Linq;
 using E;
 using UnityEngine;

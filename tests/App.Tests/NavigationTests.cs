@@ -1,4 +1,4 @@
-// J2 tabs, back key and swipes, J5 update prompt, J27 forced re-login and server tips, the remote config (issue 10).
+// Tabs, back key and swipes, update prompt, forced re-login and server tips, the remote config.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// J22-J23 reading and publishing notices through the app's own code against the server stand-in.
+// Reading and publishing notices through the app's own code against the server stand-in.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J19-J21 points, activities and joining through the app's own code against the server stand-in.
+// Points, activities and joining through the app's own code against the server stand-in.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J17 personal center, J18 profile and contacts, J24 password, J25 referral and share, J26 settings and log out.
+// Personal center, profile and contacts, password, referral and share, settings and log out.
 using cn.sharesdk.unity3d;
 using E;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J6-J10 my downline users: the Manage tab's list, search (calendar and pop lists), a user's details, tags.
+// My downline users: the Manage tab's list, search (calendar and pop lists), a user's details, tags.
 using System;
 using System.Linq;
 using UnityEngine;
