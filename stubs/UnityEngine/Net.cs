@@ -27,7 +27,7 @@ namespace UnityEngine
         string _error;
         byte[] _bytes;
 
-        public WWW(string url) : this(url, (WWWForm)null) { }
+        public WWW(string url) : this(url, null) { }
         public WWW(string url, WWWForm form)
         {
             if (!url.Contains("://")) url = "http://" + url;
