@@ -126,7 +126,7 @@ namespace E
         {
             // Only status 6 marks the player as joined; any other value clears it. The remaining
             // amount is stored either way.
-            if (msg.isJoinSuccess == (int)IResult.ActiveJoin_Yes)
+            if (msg.joinResult == (int)IResult.ActiveJoin_Yes)
             {
                 _isJoin = true;
             }

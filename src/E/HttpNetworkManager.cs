@@ -508,11 +508,11 @@ public class HttpNetworkManager : MonoBehaviour
     }
 
     //获取聊天室人员信息
-    public void SendGetChatRoomPeopel(List<string> userName,List<string> userAccount)
+    public void SendGetChatRoomPeople(List<string> userName,List<string> userAccount)
     {
         PK_CS_GetChatRoom pkmesg = new PK_CS_GetChatRoom();
         pkmesg.userName = userName;
-        pkmesg.userAccout = userAccount;
+        pkmesg.userAccount = userAccount;
         this.SendHttpRequest(pkmesg);
     }
 

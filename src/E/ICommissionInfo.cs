@@ -31,7 +31,7 @@ namespace E
             userAccount = res["tranUserAcc"].ToString();
             userName =  res["tranUserName"].ToString(); 
             userPhone = res["userPhone"].ToString();
-            userGrade = UpdateUserGrade(res["tranUserType"].ToString());
+            userGrade = GetGradeName(res["tranUserType"].ToString());
             dateStar = res["time"].ToString();
             dateEnd = res["endTime"].ToString();
             // Joins the start and end with "到". For example, time "A" and endTime "B" give "A到B".
@@ -61,7 +61,7 @@ namespace E
         /// 将用户等级转为中文
         /// </summary>
         /// <param name="index">Index.</param>
-        private string UpdateUserGrade(string index)
+        private string GetGradeName(string index)
         {
             // Codes "1" to "4" map to grade names, with "1" the second level and "2" the first.
             // Any other code, empty included, gives the ordinary-user name.

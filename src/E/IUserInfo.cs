@@ -44,7 +44,7 @@ namespace E
             userName = res["userName"].ToString();
             userPhone = getStr(res, "userPhone");
             // The numeric grade code is stored as its display name, not as the code.
-            userGrade = UpdateUserGrade(res["userType"].ToString());
+            userGrade = GetGradeName(res["userType"].ToString());
             recommendAccount = getStr(res,"comAcc");
             accountTime = res["createTime"].ToString();
             reviewedState = res["userState"].ToString();
@@ -101,7 +101,7 @@ namespace E
         /// 将用户等级转为中文
         /// </summary>
         /// <param name="index">Index.</param>
-        private string UpdateUserGrade(string index)
+        private string GetGradeName(string index)
         {
             // Codes "1" to "4" map to grade names, with "1" the second level and "2" the first.
             // Any other code gives the ordinary-user name.

@@ -36,7 +36,7 @@ namespace E
             type = getInt(res,"type");
             // grade is converted from typeName through the same code table. A value other than "1"
             // to "4" becomes the ordinary-user name, while type keeps the raw number.
-            grade = UpdateUserGrade(res["typeName"].ToString());
+            grade = GetGradeName(res["typeName"].ToString());
             time = res["timeString"].ToString();
             state = getInt(res,"state");
             stateName = res["stateName"].ToString();
@@ -70,7 +70,7 @@ namespace E
         /// 将用户等级转为中文
         /// </summary>
         /// <param name="index">Index.</param>
-        private string UpdateUserGrade(string index)
+        private string GetGradeName(string index)
         {
             // Codes "1" to "4" map to grade names, with "1" the second level and "2" the first.
             // Anything else gives the ordinary-user name.

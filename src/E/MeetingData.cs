@@ -204,7 +204,7 @@ namespace E
         /// </summary>
         public void SendGetChatRoomPeople()
         {
-            HttpNetworkManager.Instance.SendGetChatRoomPeopel(roomPeopleName, roomPeoplenAccount);
+            HttpNetworkManager.Instance.SendGetChatRoomPeople(roomPeopleName, roomPeoplenAccount);
         }
 
         public override void Clear()

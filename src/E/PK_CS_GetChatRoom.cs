@@ -9,7 +9,7 @@ namespace E
     public class PK_CS_GetChatRoom : BaseHttpRequest
     {
         public List<string> userName;
-        public List<string> userAccout;
+        public List<string> userAccount;
 
         /// <summary>
         /// No action is set here. Both lists are sent as URL-escaped JSON, so &amp; or = inside a
@@ -21,7 +21,7 @@ namespace E
             str.Append("userName=");
             str.Append(WriteValue(WWW.EscapeURL(JsonMapper.ToJson(userName))));
             str.Append("&userAccount=");
-            str.Append(WriteValue(WWW.EscapeURL(JsonMapper.ToJson(userAccout))));
+            str.Append(WriteValue(WWW.EscapeURL(JsonMapper.ToJson(userAccount))));
             return str.ToString();
         }
     }

@@ -55,7 +55,7 @@ namespace E
             userName = res["username"].ToString();
             // Stores the display grade rather than the raw code, so the numeric usertype is not
             // kept on this object.
-            UserGrade = UpdateUserGrade(res["usertype"].ToString());
+            UserGrade = GetGradeName(res["usertype"].ToString());
             systemId = res["systemid"].ToString();
             // When "no" or "aCount" is absent, message stays a blank IMessageInfo and tipNum keeps
             // its default of 0.
@@ -78,7 +78,7 @@ namespace E
         /// Maps the server's usertype code to a display grade. Codes "1" to "4" give the agent
         /// ranks, and any other value falls back to 普通用户.
         /// </summary>
-        private string UpdateUserGrade(string index)
+        private string GetGradeName(string index)
         {
             switch (index)
             {

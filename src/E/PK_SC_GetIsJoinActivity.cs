@@ -6,7 +6,7 @@ namespace E
     [HttpMessagePortalAttribute((int)MessageKeyConst.PK_SC_GetIsJoinActivity)]
     public class PK_SC_GetIsJoinActivity : BaseHttpResponse
     {
-        public int isJoinSuccess;
+        public int joinResult;
         public int leftIntegral;
 
         public PK_SC_GetIsJoinActivity()
@@ -16,7 +16,7 @@ namespace E
 
         public override void DecodeJson(JsonData res)
         {
-            this.isJoinSuccess = getInt(res, "info");
+            this.joinResult = getInt(res, "info");
             this.leftIntegral = getInt(res, "curScore");
         }
 
@@ -24,7 +24,7 @@ namespace E
         {
             // The result tip is shown first, then the remaining points are applied whatever the
             // join result was.
-            UITipsManager.Instance.HandlerCommonMsg((IResult)isJoinSuccess);
+            UITipsManager.Instance.HandlerCommonMsg((IResult)joinResult);
             AppManager.Instance.ActivityData.UpdateLeftIntegral(this);
         }
     }
