@@ -9,7 +9,7 @@ public class CommonTools {
     /// Bounds are taken relative to the given parent, else the widget's own parent, else the widget
     /// itself when it has no parent.
     /// </summary>
-    public static Rect GetRectFormWidget(UIWidget target, Transform parent = null)
+    public static Rect GetRectFromWidget(UIWidget target, Transform parent = null)
     {
         Bounds b;
         if (parent == null)

@@ -129,7 +129,7 @@ namespace E
         }
 
         /// <summary>
-        /// When not logged in, the id is stored and OpenMessage1 is queued in SendAction to run
+        /// When not logged in, the id is stored and OpenPendingMessage is queued in SendAction to run
         /// after login.
         /// </summary>
         public  void OpenMessageArticle (string id)
@@ -143,14 +143,14 @@ namespace E
             else
             {
                 messageid = id;
-                SendAction = OpenMessage1;
+                SendAction = OpenPendingMessage;
             }
         }
         private string messageid;
         /// <summary>
         /// Clears the stored id after opening so a later call does not reopen the same message.
         /// </summary>
-        public void OpenMessage1()
+        public void OpenPendingMessage()
         {
             UICtrlMainTag.Instance.OnInformationClickHandler();
             InformationManager.Instance.OpenMesseagePanel();
