@@ -23,7 +23,7 @@ public class UIViewAddTipsPanel : UIViewBase
 
 	public void OnClickAddTag()
 	{
-		uictrl.OnclickAddTagHandler ();
+		uictrl.OnClickAddTagHandler ();
 	}
 
 	public void OnClickDeleteTags()

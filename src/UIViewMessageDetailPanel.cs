@@ -3,11 +3,11 @@ using E;
 
 
 /// <summary>
-/// View for a single message; its click forwards to the controller set in uitrl.
+/// View for a single message; its click forwards to the controller set in uictrl.
 /// </summary>
 public class UIViewMessageDetailPanel : UIViewBase
 {
-	public UICtrlMessageDetailPanel uitrl;
+	public UICtrlMessageDetailPanel uictrl;
 	public	UILabel	title;
 	public	UILabel	time;
 	public	UILabel	content;
@@ -15,6 +15,6 @@ public class UIViewMessageDetailPanel : UIViewBase
 	
 	public void OnClickReturn()
 	{
-		uitrl.OnClickReturnHandler();
+		uictrl.OnClickReturnHandler();
 	}
 }

@@ -21,6 +21,6 @@ public class UIViewPopList : UIViewBase
 
     public void OnClickBg()
     {
-        uictrl.OnClicBgHandler();
+        uictrl.OnClickBgHandler();
     }
 }

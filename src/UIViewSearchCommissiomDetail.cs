@@ -67,7 +67,7 @@ public class UIViewSearchCommissiomDetail : UIViewBase {
     //清除内容
     public void OnClearClick()
     {
-        uictrl.OnClearClickHandelr();
+        uictrl.OnClearClickHandler();
     }
 
     //查询内容

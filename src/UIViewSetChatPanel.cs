@@ -19,7 +19,7 @@ public class UIViewSetChatPanel : UIViewBase
 
 	public void OnClickEnsure()
 	{
-		uictrl.OnclickEnsureHandler () ;
+		uictrl.OnClickEnsureHandler () ;
 	}
 
 }

@@ -79,8 +79,8 @@ namespace E
             {
                 UICtrlItemTag item = itemTagsPool.GetItem(i, _cachedView.ItemRoot, pos);
                 item.Tag = myTags[i];
-                item.ButtonIsAble();
-                item.HideDelte();
+                item.EnableButton();
+                item.HideDelete();
                 item.IsChoice = false;
                 item.ChangeBg();
                 if (pos.x + item.Width + 40f > 720f)
@@ -182,7 +182,7 @@ namespace E
                         itemTagsPool.GetItem(i).ShowDelete();
                         itemTagsPool.GetItem(i).IsChoice = false;
                         itemTagsPool.GetItem(i).ChangeBg();
-                        itemTagsPool.GetItem(i).ButtonIsEnable();
+                        itemTagsPool.GetItem(i).DisableButton();
                     }
                 }
             }
@@ -210,7 +210,7 @@ namespace E
                 item.Tag = myTags[i];
                 item.ShowDelete();
                 item.IsChoice = false;
-                item.ButtonIsEnable();
+                item.DisableButton();
                 if (pos.x + item.Width + 40f > 720f)
                 {
                     item.UITrans.localPosition = new Vector3(20f + item.Width * 0.5f, -(Mathf.Abs(pos.y) + 40f + item.Height), 0f);
@@ -228,7 +228,7 @@ namespace E
         /// <summary>
         /// 添加标签按键
         /// </summary>
-        public void OnclickAddTagHandler()
+        public void OnClickAddTagHandler()
         {
             if (_cachedView.deleteLabel.text == "完成编辑")
             {

@@ -54,16 +54,12 @@ namespace E
             }
         }
 
-        /// <summary>
-        /// These names are swapped by meaning: ButtonIsEnable disables the click and ButtonIsAble
-        /// enables it.
-        /// </summary>
-        public void ButtonIsEnable()
+        public void DisableButton()
         {
             _cachedView.tagBg.GetComponent<UIButton>().isEnabled = false;
         }
 
-        public void ButtonIsAble()
+        public void EnableButton()
         {
             _cachedView.tagBg.GetComponent<UIButton>().isEnabled = true;
         }
@@ -122,7 +118,7 @@ namespace E
             }
         }
 
-        public void HideDelte()
+        public void HideDelete()
         {
             _cachedView.delete.gameObject.SetActive(false);
         }

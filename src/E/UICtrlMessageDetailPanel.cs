@@ -19,7 +19,7 @@ namespace E
         {
             if (!base.Init()) return false;
             _uiTrans.parent = MessageManager.Instance.UITrans;
-            _cachedView.uitrl = this;
+            _cachedView.uictrl = this;
             return true;
         }
 

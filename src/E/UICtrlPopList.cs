@@ -88,7 +88,7 @@ namespace E
             GUIFrontUIManager.Instance.CloseUI(this);
         }
 
-        public void OnClicBgHandler()
+        public void OnClickBgHandler()
         {
             // Tapping the background closes the popup and leaves the current choice unchanged.
             GUIFrontUIManager.Instance.CloseUI(this);

@@ -51,7 +51,7 @@ namespace E
             }
             // Every open starts from an empty form, so criteria from an earlier search never carry
             // over.
-            OnClearClickHandelr();
+            OnClearClickHandler();
             // Stays true while this page is open and is reset in Close.
             AppManager.Instance.CommissiomData.IsSearchResult = true;
             return true;
@@ -173,7 +173,7 @@ namespace E
             }
             // The page is closed first, then cleared, so it reopens with default labels.
             GUIFrontUIManager.Instance.CloseUI(this);
-            OnClearClickHandelr();
+            OnClearClickHandler();
         }
 
         //开始日历按钮 
@@ -281,7 +281,7 @@ namespace E
             }
         }
 
-        public void OnClearClickHandelr()
+        public void OnClearClickHandler()
         {
             // UIInput values are set to null, while labels get empty text or the default picker
             // text.

@@ -84,7 +84,7 @@ namespace E
 			teamId = AppManager.Instance.UserData.SystemId;
 			OnClearClickHandler();
 			UpdateUserGrade (teamId);
-			UpdatePOsition (teamId);
+			UpdatePosition (teamId);
 			// The flag stays true while this form is open and is cleared on Close, so shared data
 			// code can tell search mode apart.
 			AppManager.Instance.ManageData.IsSearchResult = true;
@@ -427,7 +427,7 @@ namespace E
 		/// Stacks the optional rows downward 100 units apart, starting at (-270,-781). Team 1008
 		/// hides the review row, so the signed row moves up into its slot.
 		/// </summary>
-		public void UpdatePOsition(string teamid){
+		public void UpdatePosition(string teamid){
 			Vector3 initPosition = new Vector3 (-270, -781, 0);
 			if (teamid == "1008"){
 				_cachedView.AccountNameTrans.text = "账号：";

@@ -235,7 +235,7 @@ namespace E
                 
                
         }
-		public void OnclickEnsureHandler()
+		public void OnClickEnsureHandler()
 		{
             AppManager.Instance.MeetingData.SendGetChatRoomPeople();
             MeetingManager.Instance.OpenChatRoomPanel();

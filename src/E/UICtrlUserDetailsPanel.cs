@@ -14,7 +14,7 @@ namespace E
 		string teamId;
 		public UIItemPool<UICtrlItemTag> itemTagPool = new UIItemPool<UICtrlItemTag>();
 		public Vector3 pos; 
-		public List<UICtrlItemTag> tips = new List<UICtrlItemTag> ();
+		public List<UICtrlItemTag> tagItems = new List<UICtrlItemTag> ();
 
 		public UICtrlUserDetailsPanel()
 		{
@@ -112,11 +112,11 @@ namespace E
 					for(;i<_data.tags.Count;i++)
 					{
 						UICtrlItemTag itemCtrl = itemTagPool.GetItem(i,_cachedView.ItemRoot,pos);
-						itemCtrl.ButtonIsEnable ();
-						itemCtrl.HideDelte ();
+						itemCtrl.DisableButton ();
+						itemCtrl.HideDelete ();
 						// The list is never cleared here, so it keeps growing across refreshes.
 						// Only its last entry is read below.
-						tips.Add (itemCtrl);
+						tagItems.Add (itemCtrl);
 						itemCtrl.Tag = info.tags[i];
 						// A tag that would pass 720 goes to a new row, one tag height plus 20
 						// lower, and the panels below are pushed down.
@@ -133,10 +133,10 @@ namespace E
 					}
 					// The add button follows the last tag if it fits within 720. Otherwise it
 					// wraps to a new row and the layout grows again.
-					if (tips [tips.Count - 1].UITrans.localPosition.x + 20f + _cachedView.addTipSprite.width + 20f < 720f) {
-						_cachedView.addTipSprite.transform.localPosition = tips [tips.Count - 1].UITrans.localPosition + Vector3.right * (20f + tips [tips.Count - 1].Width * 0.5f);
+					if (tagItems [tagItems.Count - 1].UITrans.localPosition.x + 20f + _cachedView.addTipSprite.width + 20f < 720f) {
+						_cachedView.addTipSprite.transform.localPosition = tagItems [tagItems.Count - 1].UITrans.localPosition + Vector3.right * (20f + tagItems [tagItems.Count - 1].Width * 0.5f);
 					} else {
-						_cachedView.addTipSprite.transform.localPosition = new Vector3 (20, -(Mathf.Abs(tips [tips.Count - 1].UITrans.localPosition.y) + 66f), 0);
+						_cachedView.addTipSprite.transform.localPosition = new Vector3 (20, -(Mathf.Abs(tagItems [tagItems.Count - 1].UITrans.localPosition.y) + 66f), 0);
 						UpdateUserDetailPanel ();
 					}
 				}
