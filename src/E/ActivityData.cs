@@ -17,7 +17,7 @@ namespace E
         private List<IActivityInfo> _myActivityList = new List<IActivityInfo>();
 
         public bool MyActivityListMore { get { return _myActivityListMore; } }
-        public List<IActivityInfo> MyActivityLsit { get { return _myActivityList; } }
+        public List<IActivityInfo> MyActivityList { get { return _myActivityList; } }
         public int Count { get { return _count; } }
         public IActivityInfo ActivityInfo { get { return _activityInfo; } }
         public bool IsJoin { get { return _isJoin; } }
@@ -32,7 +32,7 @@ namespace E
         {
             // The cache is emptied before the request, so the reply rebuilds the list from
             // scratch.
-            MyActivityLsit.Clear();
+            MyActivityList.Clear();
             HttpNetworkManager.Instance.SendGetActivityList(0, 20, action);
         }
         /// <summary>
@@ -43,7 +43,7 @@ namespace E
         {
             // Uses the last cached item's id as the paging cursor. This throws if the list is
             // empty.
-            int id = MyActivityLsit[MyActivityLsit.Count - 1].id;
+            int id = MyActivityList[MyActivityList.Count - 1].id;
             HttpNetworkManager.Instance.SendGetActivityList(id, 20, action);
         }
         /// <summary>
@@ -61,7 +61,7 @@ namespace E
         public void SendJoinActivity()
         {
             int id = ActivityInfo.id;
-            HttpNetworkManager.Instance.SendGetJoinAcitityLeftIntegral(id);
+            HttpNetworkManager.Instance.SendGetJoinActivityLeftIntegral(id);
         }
         #endregion
 

@@ -106,7 +106,7 @@ namespace E
         {
             ChangePanel(ActivityPanel.ActivityListPanel);
         }
-        public void OpenAcivityDetailPanel()
+        public void OpenActivityDetailPanel()
         {
             ChangePanel(ActivityPanel.ActivityDetailPanel);
         }

@@ -419,7 +419,7 @@ public class HttpNetworkManager : MonoBehaviour
     }
 
     //获取是否可报名
-    public void SendGetJoinAcitityLeftIntegral(int id)
+    public void SendGetJoinActivityLeftIntegral(int id)
     {
         PK_CS_GetIsJoinActivity pkmesg = new PK_CS_GetIsJoinActivity();
         pkmesg.id = id;
@@ -527,7 +527,7 @@ public class HttpNetworkManager : MonoBehaviour
     }
 
     //产品趋势
-    public void SendMonthChartLineRequess()
+    public void SendMonthChartLineRequest()
     {
         PK_CS_GetMonthChartLineInfo pkmesg = new PK_CS_GetMonthChartLineInfo();        
         this.SendHttpRequest(pkmesg);

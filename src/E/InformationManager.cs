@@ -93,7 +93,7 @@ namespace E
             ChangePanel(InformationPanel.UserInformation);
         }
 
-        public void OpenMesseagePanel()
+        public void OpenMessagePanel()
         {
             ChangePanel(InformationPanel.MyMessage);
         }

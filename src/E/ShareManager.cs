@@ -137,7 +137,7 @@ namespace E
             if (AppManager.Instance.UserData.IsLogin)
             {
                 UICtrlMainTag.Instance.OnInformationClickHandler();
-                InformationManager.Instance.OpenMesseagePanel();
+                InformationManager.Instance.OpenMessagePanel();
                 UniWebViewManager.Instance.OpenUrl ("http://www.promoapp.example/mobile/notice_con.jsp?id=" + id);
             }
             else
@@ -153,7 +153,7 @@ namespace E
         public void OpenPendingMessage()
         {
             UICtrlMainTag.Instance.OnInformationClickHandler();
-            InformationManager.Instance.OpenMesseagePanel();
+            InformationManager.Instance.OpenMessagePanel();
             UniWebViewManager.Instance.OpenUrl("http://www.promoapp.example/mobile/notice_con.jsp?id=" + messageid);
             messageid = string.Empty;
 

@@ -117,7 +117,7 @@ namespace E
             }
             _cachedView. activityCount.text = "[5b5b5bff]正在进行的活动有[398deeff]" + AppManager.Instance.ActivityData. Count + "[5b5b5bff]项";
 
-            List<IActivityInfo>  list = AppManager.Instance.ActivityData. MyActivityLsit;
+            List<IActivityInfo>  list = AppManager.Instance.ActivityData. MyActivityList;
 
             // Hides every pooled row first, so any rows past the new list length stay hidden.
             _activityItemPool.SetActive(false);

@@ -119,7 +119,7 @@ namespace E
         /// 点击消息
         /// </summary>
         public void OnMessageClickHandler()
-        { InformationManager.Instance.OpenMesseagePanel(); }
+        { InformationManager.Instance.OpenMessagePanel(); }
         /// <summary>
         /// 点击开户申请
         /// </summary>

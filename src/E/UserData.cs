@@ -240,7 +240,7 @@ namespace E
         //请求获取月度主界面数据
         public void SendMonthChartLine()
         {
-            HttpNetworkManager.Instance.SendMonthChartLineRequess();
+            HttpNetworkManager.Instance.SendMonthChartLineRequest();
         }
 
 
