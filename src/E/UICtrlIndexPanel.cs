@@ -17,9 +17,9 @@ namespace E
 		private float _factor;	//点之间长度的比例
 		public float pointInterval=95f;	//每个点之间的间隔
 		public float Height=280f;		//线的最大高度
-		Color BuleColor=new Color(57/255.0f, 141/255.0f, 238/255.0f);
-		Color BlockFontColor=new Color(91/255.0f, 91/255.0f, 91/255.0f);
-		Color WiteColor=new Color(1,1,1);
+		Color BlueColor=new Color(57/255.0f, 141/255.0f, 238/255.0f);
+		Color BlackFontColor=new Color(91/255.0f, 91/255.0f, 91/255.0f);
+		Color WhiteColor=new Color(1,1,1);
 		private UIItemPool<UICtrlItemChartLine> countItemPool=new UIItemPool<UICtrlItemChartLine>();
 		private UIItemPool<UICtrlItemChartLine> moneyItemPool=new UIItemPool<UICtrlItemChartLine>();
 	
@@ -59,8 +59,8 @@ namespace E
 		{
 			if(!base.Open(value, ignoreAnim))
 				return false;
-			_cachedView.dateLabels[0].color=BuleColor;
-			_cachedView.dateLabels[1].color=BlockFontColor;
+			_cachedView.dateLabels[0].color=BlueColor;
+			_cachedView.dateLabels[1].color=BlackFontColor;
 			_cachedView.dateSprites[0].gameObject.SetActive(true);
 			_cachedView.dateSprites[1].gameObject.SetActive(false);
 			_cachedView.tipTitle1.text="近7天新增开户数量统计（人）";
@@ -354,8 +354,8 @@ namespace E
 		}
 		public void OnClickWeek()
 		{
-			_cachedView.dateLabels[0].color=BuleColor;
-			_cachedView.dateLabels[1].color=BlockFontColor;
+			_cachedView.dateLabels[0].color=BlueColor;
+			_cachedView.dateLabels[1].color=BlackFontColor;
 			_cachedView.dateSprites[0].gameObject.SetActive(true);
 			_cachedView.dateSprites[1].gameObject.SetActive(false);
 			_cachedView.month.SetActive (false);
@@ -367,8 +367,8 @@ namespace E
 		}
 		public void OnClickMonth()
 		{
-			_cachedView.dateLabels[0].color=BlockFontColor;
-			_cachedView.dateLabels[1].color=BuleColor;
+			_cachedView.dateLabels[0].color=BlackFontColor;
+			_cachedView.dateLabels[1].color=BlueColor;
 			_cachedView.dateSprites[0].gameObject.SetActive(false);
 			_cachedView.dateSprites[1].gameObject.SetActive(true);
 			_cachedView.month.SetActive (true);
