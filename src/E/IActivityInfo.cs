@@ -62,23 +62,23 @@ namespace E
         /// Copies every field except needIntegral, myId and isActiviting, so those three keep this
         /// object's old values.
         /// </summary>
-        public void Copy(IActivityInfo ui)
+        public void Copy(IActivityInfo other)
         {
            
-            id = ui.id;
-            activityName = ui.activityName;
-            type = ui.type;
+            id = other.id;
+            activityName = other.activityName;
+            type = other.type;
            
-            peopleCount = ui.peopleCount;
-            joinPeople = ui.joinPeople;
-            grade = ui.grade;
-            startTime = ui.startTime;
-            endTime = ui.endTime;
-            publishTime = ui.publishTime;
-            activityRule = ui.activityRule;
+            peopleCount = other.peopleCount;
+            joinPeople = other.joinPeople;
+            grade = other.grade;
+            startTime = other.startTime;
+            endTime = other.endTime;
+            publishTime = other.publishTime;
+            activityRule = other.activityRule;
 
-            myIntegral = ui.myIntegral;
-            isJoin = ui.isJoin;
+            myIntegral = other.myIntegral;
+            isJoin = other.isJoin;
 
         }
     }

@@ -44,18 +44,18 @@ namespace E
         /// <summary>
         /// Copies every decoded field. count, allMoney and myId are left as they were.
         /// </summary>
-        public void Copy(ICommissionInfo ui)
+        public void Copy(ICommissionInfo other)
         {
-            id = ui.id;
-            userAccount = ui.userAccount;
-            userName = ui.userName;
-            userPhone = ui.userPhone;
-            userGrade = ui.userGrade;
-            date = ui.date;
-            dateStar = ui.dateStar;
-            dateEnd = ui.dateEnd;
-            chargePeopel = ui.chargePeopel;
-            money = ui.money;
+            id = other.id;
+            userAccount = other.userAccount;
+            userName = other.userName;
+            userPhone = other.userPhone;
+            userGrade = other.userGrade;
+            date = other.date;
+            dateStar = other.dateStar;
+            dateEnd = other.dateEnd;
+            chargePeopel = other.chargePeopel;
+            money = other.money;
         }
         /// <summary>
         /// 将用户等级转为中文

@@ -27,12 +27,12 @@ namespace E
         /// <summary>
         /// Also carries url. time, writer, typeName and myId are not copied.
         /// </summary>
-        public void Copy(IMessageInfo ui)
+        public void Copy(IMessageInfo other)
         {
-            id = ui.id;
-            title = ui.title;
-            content = ui.content;
-            url = ui.url;
+            id = other.id;
+            title = other.title;
+            content = other.content;
+            url = other.url;
         }
     }
 }

@@ -79,22 +79,22 @@ namespace E
         /// <summary>
         /// qq, weixin, email, ag and tags are not copied, so they keep this object's old values.
         /// </summary>
-        public void Copy(IUserInfo ui)
+        public void Copy(IUserInfo other)
         {
-            uid = ui.uid;
-            userAccount = ui.userAccount;
-            userName = ui.userName;
-            userPhone = ui.userPhone;
-            userGrade = ui.userGrade;
-            recommendAccount = ui.recommendAccount;
-            accountTime = ui.accountTime;
-            reviewedState = ui.reviewedState;
-            signedState = ui.signedState;
-            myUserNum = ui.myUserNum;
-            oneGradeNum = ui.oneGradeNum;
-            twoGradeNum = ui.twoGradeNum;
-            unReviewedNum = ui.unReviewedNum;
-            unSignedNum = ui.unSignedNum;
+            uid = other.uid;
+            userAccount = other.userAccount;
+            userName = other.userName;
+            userPhone = other.userPhone;
+            userGrade = other.userGrade;
+            recommendAccount = other.recommendAccount;
+            accountTime = other.accountTime;
+            reviewedState = other.reviewedState;
+            signedState = other.signedState;
+            myUserNum = other.myUserNum;
+            oneGradeNum = other.oneGradeNum;
+            twoGradeNum = other.twoGradeNum;
+            unReviewedNum = other.unReviewedNum;
+            unSignedNum = other.unSignedNum;
         }
 
         /// <summary>

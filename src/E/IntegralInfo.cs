@@ -50,21 +50,21 @@ namespace E
 		/// <summary>
 		/// Copies every field, so a copy matches the decoded entry exactly.
 		/// </summary>
-		public void Copy(IntegralInfo ui)
+		public void Copy(IntegralInfo other)
         {
-            id = ui.id;
-            scroProduceAcc = ui.scroProduceAcc;
-            scoreObtainAcc = ui.scoreObtainAcc;
-            score = ui.score;
-            type = ui.type;
-            grade = ui.grade;
-            time = ui.time;
-            state = ui.state;
-            stateName = ui.stateName;
-            producerName = ui.producerName;
-            producerPhone = ui.producerPhone;
-            producerSignState = ui.producerSignState;
-            producerUserState = ui.producerUserState;
+            id = other.id;
+            scroProduceAcc = other.scroProduceAcc;
+            scoreObtainAcc = other.scoreObtainAcc;
+            score = other.score;
+            type = other.type;
+            grade = other.grade;
+            time = other.time;
+            state = other.state;
+            stateName = other.stateName;
+            producerName = other.producerName;
+            producerPhone = other.producerPhone;
+            producerSignState = other.producerSignState;
+            producerUserState = other.producerUserState;
         }
         /// <summary>
         /// 将用户等级转为中文

@@ -10,7 +10,7 @@ namespace E
         public int rraAll;
         public int All;
 
-        public void Copy(IUserInfo ui)
+        public void Copy(IUserInfo other)
         {
           
         }

@@ -36,15 +36,15 @@ namespace E
         /// <summary>
         /// Copies every field, so a copied entry matches the decoded one.
         /// </summary>
-        public void Copy(OtherIntegraoInfo ui)
+        public void Copy(OtherIntegraoInfo other)
         {
-            id = ui.id;
-            score = ui.score;
-            time = ui.time;
-            activePublishers = ui.activePublishers;
-            activeName = ui.activeName;
-            notice = ui.notice;
-            rewardProperty = ui.rewardProperty;
+            id = other.id;
+            score = other.score;
+            time = other.time;
+            activePublishers = other.activePublishers;
+            activeName = other.activeName;
+            notice = other.notice;
+            rewardProperty = other.rewardProperty;
 
         }
     }
