@@ -216,8 +216,7 @@ namespace E
 			{
 				_cachedView.notice.text="暂无最新通知";
 			}
-			_cachedView.activityTips.transform.gameObject.SetActive((AppManager.Instance.UserData.ActivityTipNum>0)? 
-			                                                        true:false);
+			_cachedView.activityTips.gameObject.SetActive(AppManager.Instance.UserData.ActivityTipNum>0);
 			UpdateAccountCountChart();
 			UpdateMoneyChart();
 		}

@@ -132,8 +132,8 @@ namespace E
                 // it is not found inside a longer name.
                 int len = _cachedView.namelabel.text.Length;
                 int index = ("," + AppManager.Instance.MeetingData.contactStr.ToString() + ",").IndexOf("," + _cachedView.namelabel.text + ",");
-                bool _ismore = AppManager.Instance.MeetingData.contactStr.ToString().Length - len > 1 ? true : false;
-                if (_ismore)
+                bool isMore = AppManager.Instance.MeetingData.contactStr.ToString().Length - len > 1;
+                if (isMore)
                 {
                     // A first entry loses its trailing comma ("A,B" → "B"); later entries lose
                     // their leading comma ("A,B" → "A").
